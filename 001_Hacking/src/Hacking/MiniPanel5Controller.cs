@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Hacking
+{
+    public class MiniPanel5Controller : MonoBehaviour
+    {
+    }
+}

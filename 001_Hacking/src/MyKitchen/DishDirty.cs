@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace MyKitchen
+{
+    public class DishDirty : MonoBehaviour
+    {
+    }
+}
