@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using Projecte4;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;

@@ -8,7 +8,12 @@ public class StartGame : MonoBehaviour
     public GameObject scenesController, cityController;
     public int buildingCount;
     public int miniGamesCount;
-    public Transition transition;
+    public Futbol.Transition transition;
+
+    void Start()
+    {
+        StartCoroutine(StartMap());
+    }
 
     // Inicia el mapa de España cuando empieza el juego
     IEnumerator StartMap()

@@ -1,7 +1,7 @@
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using UserActivity;
+using static UserActivity;
 
 public class TeacherControls : MonoBehaviour
 {
@@ -24,6 +24,8 @@ public class TeacherControls : MonoBehaviour
     [Header("Layout Student Details")] public ScrollRect scrollStudentDetails;
     public StudentDetails studentDetails;
     public Button closeScrollStudentDetailsBtn;
+    public GameObject classInfoPanel => scrollStudents.gameObject;
+    public GameObject studentInfoPanel => scrollStudentDetails.gameObject;
     
     public void CloseScrollClassrooms()
     {

@@ -1,0 +1,414 @@
+// Stand-in for the Unity engine (no registry serves it): objects, game objects, components,
+// the transform hierarchy and MonoBehaviour, with Unity's null semantics and message order.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+    public enum Space { World, Self }
+    public enum HideFlags { None = 0, HideAndDontSave = 61 }
+
+    public class Object
+    {
+        static int nextId;
+        [NonSerialized] internal int instanceId = ++nextId;
+        [NonSerialized] internal bool destroyed;
+        [NonSerialized] string objectName = "";
+
+        public string name { get => GetName(); set => SetName(value); }
+        internal virtual string GetName() => objectName;
+        internal virtual void SetName(string value) => objectName = value ?? "";
+        public HideFlags hideFlags { get; set; }
+        public int GetInstanceID() => instanceId;
+
+        static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
+        public static implicit operator bool(Object o) => !IsNull(o);
+        public static bool operator ==(Object a, Object b)
+        {
+            bool an = IsNull(a), bn = IsNull(b);
+            if (an || bn) return an && bn;
+            return ReferenceEquals(a, b);
+        }
+        public static bool operator !=(Object a, Object b) => !(a == b);
+        public override bool Equals(object o) => o is Object other ? this == other : (o == null && IsNull(this));
+        public override int GetHashCode() => instanceId;
+        public override string ToString() => name + " (" + GetType().FullName + ")";
+
+        public static void Destroy(Object obj) => Destroy(obj, 0f);
+        public static void Destroy(Object obj, float t)
+        {
+            if (IsNull(obj)) return;
+            Engine.ScheduleDestroy(obj, t);
+        }
+        public static void DestroyImmediate(Object obj)
+        {
+            if (IsNull(obj)) return;
+            Engine.DestroyNow(obj);
+        }
+        public static void DontDestroyOnLoad(Object target)
+        {
+            GameObject go = target is Component c ? c.gameObject : target as GameObject;
+            if (go == null) return;
+            go.transform.root.gameObject.MoveToScene(Engine.dontDestroyScene);
+        }
+
+        public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Clone(original, null, false, null, null);
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Cloner.Clone(original, parent, false, null, null);
+        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Cloner.Clone(original, parent, worldPositionStays, null, null);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Cloner.Clone(original, null, true, position, rotation);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Cloner.Clone(original, parent, true, position, rotation);
+        public static Object Instantiate(Object original) => Cloner.Clone(original, null, false, null, null);
+
+        public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
+        public static T FindObjectOfType<T>(bool includeInactive) where T : Object => Engine.AllSceneObjects<T>(includeInactive).FirstOrDefault();
+        public static T FindAnyObjectByType<T>() where T : Object => FindObjectOfType<T>();
+        public static T FindFirstObjectByType<T>() where T : Object => FindObjectOfType<T>();
+        public static T[] FindObjectsOfType<T>() where T : Object => Engine.AllSceneObjects<T>(false).ToArray();
+        public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object => Engine.AllSceneObjects<T>(includeInactive).ToArray();
+    }
+
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> components = new List<Component>();
+        internal Transform transformRef;
+        internal bool activeSelfFlag = true;
+        internal SceneData sceneData;
+        public string tag = "Untagged";
+        public int layer;
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name) : this(name, new Type[0]) { }
+        public GameObject(string name, params Type[] components)
+        {
+            this.name = name;
+            transformRef = components.Contains(typeof(RectTransform)) ? new RectTransform() : new Transform();
+            transformRef.go = this;
+            this.components.Add(transformRef);
+            sceneData = Engine.SceneForNewObjects;
+            sceneData?.roots.Add(this);
+            foreach (var t in components)
+                if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
+        }
+
+        public Transform transform => transformRef;
+        public GameObject gameObject => this;
+        public bool activeSelf => activeSelfFlag;
+        public bool activeInHierarchy => !destroyed && activeSelfFlag && sceneData != null && !sceneData.unloaded
+            && (transformRef.parentRef == null || transformRef.parentRef.go.activeInHierarchy);
+        public Scene scene => new Scene(sceneData);
+        public bool CompareTag(string t) => tag == t;
+
+        public void SetActive(bool value)
+        {
+            if (activeSelfFlag == value) return;
+            bool before = activeInHierarchy;
+            activeSelfFlag = value;
+            bool after = activeInHierarchy;
+            if (!before && after) Engine.Activate(this);
+            else if (before && !after) Engine.Deactivate(this);
+        }
+
+        internal void MoveToScene(SceneData s)
+        {
+            sceneData?.roots.Remove(this);
+            s.roots.Add(this);
+            SetSceneRecursive(s);
+        }
+        internal void SetSceneRecursive(SceneData s)
+        {
+            sceneData = s;
+            foreach (var c in transformRef.children) c.go.SetSceneRecursive(s);
+        }
+
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+        public Component AddComponent(Type type)
+        {
+            if (typeof(RectTransform) == type) { EnsureRectTransform(); return transformRef; }
+            foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
+                foreach (var req in new[] { rc.m_Type0, rc.m_Type1 })
+                    if (req != null && GetComponent(req) == null) AddComponent(req);
+            var comp = (Component)Activator.CreateInstance(type, true);
+            comp.go = this;
+            components.Add(comp);
+            Engine.Register(comp);
+            if (activeInHierarchy && !Engine.Deferring) Engine.Activate(comp);
+            return comp;
+        }
+
+        internal void EnsureRectTransform()
+        {
+            if (transformRef is RectTransform) return;
+            var old = transformRef;
+            var rt = new RectTransform { go = this };
+            rt.CopyFrom(old);
+            transformRef = rt;
+            components[0] = rt;
+            old.destroyed = true;
+        }
+
+        public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+        public Component GetComponent(Type t)
+        {
+            foreach (var c in components) if (!c.destroyed && t.IsInstanceOfType(c)) return c;
+            return null;
+        }
+        public bool TryGetComponent<T>(out T component) { component = GetComponent<T>(); return component != null; }
+        public T[] GetComponents<T>() => components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray();
+        public T GetComponentInChildren<T>(bool includeInactive = false) => transformRef.GetComponentInChildren<T>(includeInactive);
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => transformRef.GetComponentsInChildren<T>(includeInactive);
+        public T GetComponentInParent<T>(bool includeInactive = false) => transformRef.GetComponentInParent<T>(includeInactive);
+
+        public static GameObject Find(string name)
+        {
+            foreach (var go in Engine.AllGameObjects(false))
+            {
+                if (name.Contains('/'))
+                {
+                    string path = name.TrimStart('/');
+                    string first = path.Split('/')[0];
+                    if (go.name == first && go.transform.parentRef == null)
+                    {
+                        var t = go.transform.Find(path.Substring(first.Length).TrimStart('/'));
+                        if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+                    }
+                }
+                else if (go.name == name) return go;
+            }
+            return null;
+        }
+        public static GameObject FindWithTag(string tag) => Engine.AllGameObjects(false).FirstOrDefault(g => g.tag == tag);
+        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
+        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.AllGameObjects(false).Where(g => g.tag == tag).ToArray();
+    }
+
+    public class Component : Object
+    {
+        [NonSerialized] internal GameObject go;
+        public GameObject gameObject => go;
+        public Transform transform => go.transformRef;
+        public string tag { get => go.tag; set => go.tag = value; }
+        internal override string GetName() => go != null ? go.name : base.GetName();
+        internal override void SetName(string value) { if (go != null) go.name = value; else base.SetName(value); }
+        public bool CompareTag(string t) => go.tag == t;
+        public T GetComponent<T>() => go.GetComponent<T>();
+        public Component GetComponent(Type t) => go.GetComponent(t);
+        public bool TryGetComponent<T>(out T component) => go.TryGetComponent(out component);
+        public T[] GetComponents<T>() => go.GetComponents<T>();
+        public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
+        public T GetComponentInParent<T>(bool includeInactive = false) => go.GetComponentInParent<T>(includeInactive);
+
+        // Engine-side messages of the stand-in's own components.
+        internal virtual void EngineAwake() { }
+        internal virtual void EngineEnable() { }
+        internal virtual void EngineDisable() { }
+        internal virtual void EngineUpdate() { }
+        internal virtual void EngineDestroy() { }
+    }
+
+    public class Behaviour : Component
+    {
+        [NonSerialized] internal bool awoken, enableSent, started;
+        internal bool enabledFlag = true;
+        public bool enabled
+        {
+            get => enabledFlag;
+            set
+            {
+                if (enabledFlag == value) return;
+                enabledFlag = value;
+                if (go == null || !go.activeInHierarchy || Engine.Deferring) return;
+                if (value) Engine.Activate(this); else Engine.SendDisable(this);
+            }
+        }
+        public bool isActiveAndEnabled => enabledFlag && go != null && go.activeInHierarchy;
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        public bool useGUILayout { get; set; }
+        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+        public Coroutine StartCoroutine(string methodName)
+        {
+            var m = Engine.FindMethod(GetType(), methodName, 0);
+            return m == null ? null : StartCoroutine((IEnumerator)m.Invoke(this, null));
+        }
+        public void StopCoroutine(Coroutine routine) => Engine.StopCoroutine(this, routine, null);
+        public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutine(this, null, routine);
+        public void StopCoroutine(string methodName) => Engine.StopCoroutine(this, null, null, methodName);
+        public void StopAllCoroutines() => Engine.StopAllCoroutines(this);
+        public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1);
+        public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
+        public void CancelInvoke() => Engine.CancelInvoke(this, null);
+        public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
+        public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
+        public static void print(object message) => Debug.Log(message);
+    }
+
+    public class Transform : Component, IEnumerable
+    {
+        [NonSerialized] internal Transform parentRef;
+        [NonSerialized] internal readonly List<Transform> children = new List<Transform>();
+        internal Vector3 localPos;
+        internal Quaternion localRot = Quaternion.identity;
+        internal Vector3 localScl = Vector3.one;
+
+        internal virtual void CopyFrom(Transform old)
+        {
+            parentRef = old.parentRef;
+            children.AddRange(old.children);
+            foreach (var c in children) c.parentRef = this;
+            if (parentRef != null) parentRef.children[parentRef.children.IndexOf(old)] = this;
+            localPos = old.localPos; localRot = old.localRot; localScl = old.localScl;
+        }
+
+        public Transform parent { get => parentRef; set => SetParent(value, true); }
+        public Transform root { get { var t = this; while (t.parentRef != null) t = t.parentRef; return t; } }
+        public int childCount => children.Count;
+        public Transform GetChild(int index) => children[index];
+        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
+        public int GetSiblingIndex() => parentRef != null ? parentRef.children.IndexOf(this) : go.sceneData?.roots.IndexOf(go) ?? 0;
+        public void SetSiblingIndex(int i)
+        {
+            if (parentRef == null) return;
+            parentRef.children.Remove(this);
+            parentRef.children.Insert(Math.Clamp(i, 0, parentRef.children.Count), this);
+        }
+        public void SetAsFirstSibling() => SetSiblingIndex(0);
+        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
+        public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.parentRef) if (t == p) return true; return false; }
+
+        public Transform Find(string path)
+        {
+            Transform t = this;
+            foreach (var part in path.Split('/'))
+            {
+                t = t.children.FirstOrDefault(c => c.go.name == part);
+                if (t == null) return null;
+            }
+            return t;
+        }
+
+        public void SetParent(Transform p) => SetParent(p, true);
+        public void SetParent(Transform p, bool worldPositionStays)
+        {
+            if (p == parentRef) return;
+            Vector3 wp = position, ws = lossyScale; Quaternion wr = rotation;
+            bool before = go.activeInHierarchy;
+            if (parentRef != null) parentRef.children.Remove(this); else go.sceneData?.roots.Remove(go);
+            parentRef = p;
+            if (p != null) { p.children.Add(this); go.SetSceneRecursive(p.go.sceneData); }
+            else { var s = go.sceneData ?? Engine.ActiveSceneData; s?.roots.Add(go); go.SetSceneRecursive(s); }
+            if (worldPositionStays)
+            {
+                position = wp; rotation = wr;
+                var ps = p != null ? p.lossyScale : Vector3.one;
+                localScl = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
+            }
+            bool after = go.activeInHierarchy;
+            if (!before && after) Engine.Activate(go); else if (before && !after) Engine.Deactivate(go);
+        }
+        static float Div(float a, float b) => b == 0 ? 0 : a / b;
+
+        public Vector3 localPosition { get => localPos; set => localPos = value; }
+        public Quaternion localRotation { get => localRot; set => localRot = value; }
+        public Vector3 localScale { get => localScl; set => localScl = value; }
+        public Vector3 localEulerAngles { get => localRot.eulerAngles; set => localRot = Quaternion.Euler(value); }
+        public Vector3 position
+        {
+            get => parentRef == null ? localPos : parentRef.TransformPoint(localPos);
+            set => localPos = parentRef == null ? value : parentRef.InverseTransformPoint(value);
+        }
+        public Quaternion rotation
+        {
+            get => parentRef == null ? localRot : parentRef.rotation * localRot;
+            set => localRot = parentRef == null ? value : Quaternion.Inverse(parentRef.rotation) * value;
+        }
+        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+        public Vector3 lossyScale => parentRef == null ? localScl : Vector3.Scale(parentRef.lossyScale, localScl);
+        public Vector3 forward => rotation * Vector3.forward;
+        public Vector3 up => rotation * Vector3.up;
+        public Vector3 right => rotation * Vector3.right;
+
+        public Vector3 TransformPoint(Vector3 p)
+        {
+            var local = localRot * Vector3.Scale(localScl, p) + localPos;
+            return parentRef == null ? local : parentRef.TransformPoint(local);
+        }
+        public Vector3 InverseTransformPoint(Vector3 w)
+        {
+            var p = parentRef == null ? w : parentRef.InverseTransformPoint(w);
+            var r = Quaternion.Inverse(localRot) * (p - localPos);
+            return new Vector3(Div(r.x, localScl.x), Div(r.y, localScl.y), Div(r.z, localScl.z));
+        }
+        public Vector3 TransformDirection(Vector3 d) => rotation * d;
+
+        public void Translate(Vector3 t) => Translate(t, Space.Self);
+        public void Translate(Vector3 t, Space space) => position += space == Space.Self ? rotation * t : t;
+        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
+        public void Rotate(Vector3 euler) => Rotate(euler, Space.Self);
+        public void Rotate(Vector3 euler, Space space)
+        {
+            var q = Quaternion.Euler(euler);
+            if (space == Space.Self) localRot = localRot * q; else rotation = q * rotation;
+        }
+        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
+        public void Rotate(Vector3 axis, float angle, Space space = Space.Self) => Rotate(Quaternion.AngleAxis(angle, axis).eulerAngles, space);
+        public void RotateAround(Vector3 point, Vector3 axis, float angle)
+        {
+            var q = Quaternion.AngleAxis(angle, axis);
+            position = point + q * (position - point);
+            rotation = q * rotation;
+        }
+        public void LookAt(Vector3 target)
+        {
+            var d = (target - position).normalized;
+            if (d == Vector3.zero) return;
+            float yaw = MathF.Atan2(d.x, d.z) * Mathf.Rad2Deg;
+            float pitch = -MathF.Asin(Math.Clamp(d.y, -1f, 1f)) * Mathf.Rad2Deg;
+            rotation = Quaternion.Euler(pitch, yaw, 0);
+        }
+        public void LookAt(Transform target) => LookAt(target.position);
+
+        internal IEnumerable<Transform> SelfAndDescendants(bool includeInactive)
+        {
+            if (!includeInactive && !go.activeInHierarchy) yield break;
+            yield return this;
+            foreach (var c in children.ToList())
+                foreach (var d in c.SelfAndDescendants(includeInactive)) yield return d;
+        }
+        public new T GetComponentInChildren<T>(bool includeInactive = false)
+        {
+            foreach (var t in SelfAndDescendants(includeInactive))
+            {
+                var c = t.go.GetComponent<T>();
+                if (c != null) return c;
+            }
+            return default;
+        }
+        public new T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
+            SelfAndDescendants(includeInactive).SelectMany(t => t.go.GetComponents<T>()).ToArray();
+        public new T GetComponentInParent<T>(bool includeInactive = false)
+        {
+            for (var t = this; t != null; t = t.parentRef)
+            {
+                if (!includeInactive && !t.go.activeInHierarchy) continue;
+                var c = t.go.GetComponent<T>();
+                if (c != null) return c;
+            }
+            return default;
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class RequireComponent : Attribute
+    {
+        public Type m_Type0, m_Type1;
+        public RequireComponent(Type t) { m_Type0 = t; }
+        public RequireComponent(Type t0, Type t1) { m_Type0 = t0; m_Type1 = t1; }
+    }
+}

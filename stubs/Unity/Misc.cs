@@ -1,0 +1,244 @@
+// Stand-in for the Unity engine (no registry serves it): time, input, the log, the screen,
+// player prefs, layers, scene management and the inspector attributes.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public static float time { get; private set; }
+        public static float deltaTime { get; private set; }
+        public static float unscaledTime { get; private set; }
+        public static float unscaledDeltaTime { get; private set; }
+        public static float timeScale { get; set; } = 1f;
+        public static int frameCount { get; private set; }
+        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float realtimeSinceStartup => unscaledTime;
+        public static float timeSinceLevelLoad => time;
+        public static float smoothDeltaTime => deltaTime;
+        internal static void Advance(float dt)
+        {
+            frameCount++;
+            unscaledDeltaTime = dt; unscaledTime += dt;
+            deltaTime = dt * timeScale; time += deltaTime;
+        }
+        internal static void Reset() { time = deltaTime = unscaledTime = unscaledDeltaTime = 0; timeScale = 1; frameCount = 0; }
+    }
+
+    public enum KeyCode { None = 0, Space = 32, Return = 13, Escape = 27, Mouse0 = 323, Mouse1 = 324 }
+
+    /// <summary>The player's input; the start sets it from typed commands (stand-in setters).</summary>
+    public static class Input
+    {
+        static readonly bool[] held = new bool[3], down = new bool[3], up = new bool[3];
+        static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+        public static Vector3 mousePosition { get; set; }
+        public static bool GetMouseButton(int b) => held[b];
+        public static bool GetMouseButtonDown(int b) => down[b];
+        public static bool GetMouseButtonUp(int b) => up[b];
+        public static float GetAxis(string name) => axes.TryGetValue(name, out var v) ? v : 0f;
+        public static float GetAxisRaw(string name) => Math.Sign(GetAxis(name));
+        public static bool GetKey(KeyCode k) => false;
+        public static bool GetKeyDown(KeyCode k) => false;
+        public static bool anyKeyDown => down.Any(d => d);
+        public static int touchCount => 0;
+
+        /// <summary>Stand-in: presses or releases a mouse button for the next frame.</summary>
+        public static void SetMouseButton(int b, bool pressed)
+        {
+            if (pressed && !held[b]) down[b] = true;
+            if (!pressed && held[b]) up[b] = true;
+            held[b] = pressed;
+        }
+        /// <summary>Stand-in: holds an axis at a value until it is set again.</summary>
+        public static void SetAxis(string name, float value) => axes[name] = value;
+        internal static void EndFrame() { Array.Clear(down, 0, 3); Array.Clear(up, 0, 3); }
+        internal static void Reset() { EndFrame(); Array.Clear(held, 0, 3); axes.Clear(); mousePosition = Vector3.zero; }
+    }
+
+    public enum LogType { Error, Assert, Warning, Log, Exception }
+
+    public static class Debug
+    {
+        public static void Log(object message) => Engine.LogSink?.Invoke(Str(message));
+        public static void Log(object message, Object context) => Log(message);
+        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
+        public static void LogWarning(object message) => Engine.LogSink?.Invoke("Warning: " + Str(message));
+        public static void LogWarning(object message, Object context) => LogWarning(message);
+        public static void LogError(object message) { Engine.Errors.Add(Str(message)); Engine.LogSink?.Invoke("Error: " + Str(message)); }
+        public static void LogError(object message, Object context) => LogError(message);
+        public static void LogException(Exception e) => LogError(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+        public static void DrawLine(Vector3 a, Vector3 b, Color c = default, float d = 0) { }
+        public static void DrawRay(Vector3 a, Vector3 b, Color c = default, float d = 0) { }
+        static string Str(object m) => m == null ? "Null" : m is float f ? f.ToString(System.Globalization.CultureInfo.InvariantCulture) : m.ToString();
+    }
+
+    public static class Gizmos
+    {
+        public static Color color { get; set; }
+        public static void DrawSphere(Vector3 center, float radius) { }
+        public static void DrawWireSphere(Vector3 center, float radius) { }
+        public static void DrawLine(Vector3 a, Vector3 b) { }
+        public static void DrawWireCube(Vector3 c, Vector3 s) { }
+    }
+
+    public static class Application
+    {
+        public static string absoluteURL { get; set; } = "";
+        public static bool isPlaying => true;
+        public static bool isEditor => false;
+        public static int targetFrameRate { get; set; } = -1;
+        public static void OpenURL(string url) => Debug.Log("OpenURL: " + url);
+        public static void Quit() => Debug.Log("Application.Quit");
+    }
+
+    public enum FullScreenMode { ExclusiveFullScreen, FullScreenWindow, MaximizedWindow, Windowed }
+
+    public static class Screen
+    {
+        public static int width { get; set; } = 1920;
+        public static int height { get; set; } = 1080;
+        public static bool fullScreen { get; set; }
+        public static FullScreenMode fullScreenMode { get => fullScreen ? FullScreenMode.FullScreenWindow : FullScreenMode.Windowed; set => fullScreen = value != FullScreenMode.Windowed; }
+    }
+
+    public static class PlayerPrefs
+    {
+        static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
+        public static void SetInt(string k, int v) => prefs[k] = v;
+        public static int GetInt(string k, int d = 0) => prefs.TryGetValue(k, out var v) && v is int i ? i : d;
+        public static void SetFloat(string k, float v) => prefs[k] = v;
+        public static float GetFloat(string k, float d = 0) => prefs.TryGetValue(k, out var v) && v is float f ? f : d;
+        public static void SetString(string k, string v) => prefs[k] = v;
+        public static string GetString(string k, string d = "") => prefs.TryGetValue(k, out var v) && v is string s ? s : d;
+        public static bool HasKey(string k) => prefs.ContainsKey(k);
+        public static void DeleteKey(string k) => prefs.Remove(k);
+        public static void DeleteAll() => prefs.Clear();
+        public static void Save() { }
+    }
+
+    [Serializable]
+    public struct LayerMask
+    {
+        static readonly Dictionary<string, int> layers = new Dictionary<string, int>
+        { ["Default"] = 0, ["TransparentFX"] = 1, ["Ignore Raycast"] = 2, ["Water"] = 4, ["UI"] = 5 };
+        public int value;
+        public static implicit operator int(LayerMask m) => m.value;
+        public static implicit operator LayerMask(int v) => new LayerMask { value = v };
+        /// <summary>Stand-in: a layer of the project's settings (the start declares them).</summary>
+        public static void AddLayer(string name, int index) => layers[name] = index;
+        public static int NameToLayer(string name) => layers.TryGetValue(name, out var i) ? i : -1;
+        public static string LayerToName(int layer) => layers.FirstOrDefault(p => p.Value == layer).Key ?? "";
+        public static int GetMask(params string[] names)
+        {
+            int m = 0;
+            foreach (var n in names) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; }
+            return m;
+        }
+    }
+
+    public class ScriptableObject : Object
+    {
+        public static T CreateInstance<T>() where T : ScriptableObject => (T)Activator.CreateInstance(typeof(T), true);
+    }
+
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class HeaderAttribute : Attribute { public HeaderAttribute(string h) { } }
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float h) { } }
+    [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
+    [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
+    [AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int a, int b) { } }
+    [AttributeUsage(AttributeTargets.Field)] public class MultilineAttribute : Attribute { }
+    [AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
+    [AttributeUsage(AttributeTargets.Class)] public class ExecuteAlways : Attribute { }
+    [AttributeUsage(AttributeTargets.Class)] public class DisallowMultipleComponent : Attribute { }
+    [AttributeUsage(AttributeTargets.Class)] public class CreateAssetMenuAttribute : Attribute { public string fileName, menuName; public int order; }
+    [AttributeUsage(AttributeTargets.Class)] public class AddComponentMenu : Attribute { public AddComponentMenu(string m) { } }
+    [AttributeUsage(AttributeTargets.Method)] public class ContextMenu : Attribute { public ContextMenu(string m) { } }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode { Single, Additive }
+
+    public struct Scene
+    {
+        internal SceneData data;
+        internal Scene(SceneData d) { data = d; }
+        public string name => data?.name;
+        public int buildIndex => data?.buildIndex ?? -1;
+        public bool isLoaded => data != null && !data.unloaded;
+        public bool IsValid() => data != null;
+        public GameObject[] GetRootGameObjects() => data?.roots.ToArray() ?? new GameObject[0];
+    }
+
+    public static class SceneManager
+    {
+        public static event Events.UnityAction<Scene, LoadSceneMode> sceneLoaded;
+        public static int sceneCountInBuildSettings => Engine.buildScenes.Count;
+        public static Scene GetActiveScene() => new Scene(Engine.ActiveSceneData);
+        public static void LoadScene(string name) => LoadScene(name, LoadSceneMode.Single);
+        public static void LoadScene(string name, LoadSceneMode mode)
+        {
+            int i = Engine.buildScenes.FindIndex(s => s.name == name);
+            if (i < 0) { Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings"); return; }
+            Engine.QueueLoad(i, mode);
+        }
+        public static void LoadScene(int index) => LoadScene(index, LoadSceneMode.Single);
+        public static void LoadScene(int index, LoadSceneMode mode) => Engine.QueueLoad(index, mode);
+        internal static void RaiseLoaded(Scene s, LoadSceneMode m) => sceneLoaded?.Invoke(s, m);
+    }
+}
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 a);
+    public delegate void UnityAction<T0, T1>(T0 a, T1 b);
+
+    [Serializable]
+    public class UnityEvent
+    {
+        readonly List<UnityAction> listeners = new List<UnityAction>();
+        public void AddListener(UnityAction call) => listeners.Add(call);
+        public void RemoveListener(UnityAction call) => listeners.Remove(call);
+        public void RemoveAllListeners() => listeners.Clear();
+        public int ListenerCount => listeners.Count;
+        public void Invoke()
+        {
+            foreach (var l in listeners.ToList())
+            {
+                try { l(); }
+                catch (Exception e) { Debug.LogException(e); }
+            }
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0>
+    {
+        readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+        public void AddListener(UnityAction<T0> call) => listeners.Add(call);
+        public void RemoveListener(UnityAction<T0> call) => listeners.Remove(call);
+        public void RemoveAllListeners() => listeners.Clear();
+        public void Invoke(T0 a)
+        {
+            foreach (var l in listeners.ToList())
+            {
+                try { l(a); }
+                catch (Exception e) { Debug.LogException(e); }
+            }
+        }
+    }
+}
+
+namespace UnityEngine.Serialization
+{
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public class FormerlySerializedAsAttribute : Attribute { public FormerlySerializedAsAttribute(string n) { } }
+}
+namespace UnityEngine.SocialPlatforms.Impl { internal static class NamespaceHolder { } }
+namespace UnityEngine.Playables { internal static class NamespaceHolder { } }
