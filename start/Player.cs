@@ -24,7 +24,7 @@ public static class Player
   scene                       print the loaded scene
   help                        this list
   quit                        stop
-A path is an object's name, or names from a root joined with '/'; name#2 is the second of that name.";
+A path is an object's name, or names of an object and its children joined with '/'; name#2 is the second of that name.";
 
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
@@ -90,10 +90,9 @@ A path is an object's name, or names from a root joined with '/'; name#2 is the 
     /// <summary>Finds an object by name or path; active objects first.</summary>
     public static GameObject Find(string path)
     {
-        var all = AllObjects().ToList();
         var parts = path.Split('/');
-        var candidates = parts.Length == 1 ? all : all.Where(g => g.transform.parent == null);
         GameObject found = null;
+        var candidates = AllObjects();
         foreach (var c in candidates.OrderBy(g => g.activeInHierarchy ? 0 : 1))
         {
             if (!Matches(c, parts[0], c.transform.parent == null ? null : c.transform.parent)) continue;
@@ -257,9 +256,18 @@ A path is an object's name, or names from a root joined with '/'; name#2 is the 
         return sb.ToString();
     }
 
+    static string Describe(Component c)
+    {
+        string name = c.GetType().Name;
+        if (c is UnityEngine.UI.Image i && i.sprite != null) return name + ": " + i.sprite.name;
+        if (c is SpriteRenderer r && r.sprite != null) return name + ": " + r.sprite.name;
+        if (c is UnityEngine.UI.Button b && !b.interactable) return name + ": not interactable";
+        return name;
+    }
+
     static void Print(Transform t, int depth, StringBuilder sb)
     {
-        var comps = t.GetComponents<Component>().Skip(1).Select(c => c.GetType().Name);
+        var comps = t.GetComponents<Component>().Skip(1).Select(Describe);
         string label = t.gameObject.activeSelf ? t.name : "[" + t.name + "]";
         sb.Append(new string(' ', depth * 2)).Append(label);
         var list = string.Join(", ", comps);

@@ -12,6 +12,9 @@ public static class Scenes
         registered = true;
         Engine.AddScene(First, StartScene.Build);
         Engine.AddScene("MainScene", MainScene.Build);
+        Engine.AddScene("Futbol Scene", FutbolScene.Build);
+        Engine.AddScene("Cocina Scene", CocinaScene.Build);
+        Engine.AddScene("Hacking Scene", HackingScene.Build);
     }
 
     /// <summary>Forgets the last run's objects and loads the first scene.</summary>

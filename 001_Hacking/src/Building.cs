@@ -271,7 +271,7 @@ public class Building : MonoBehaviour
             return false;
         }
 
-        if(CityController.GetComponent<CityController>().ladrillos < values[actualState + 1])
+        if(StateProgress.actualProgression.ladrillos < values[actualState + 1])
         {
             Debug.Log("No Hay dinero suficiente");
             return false;

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -48,9 +49,60 @@ public class CityController : MonoBehaviour
     public Material spriteMaterialOutlineSpecial;
 
     // Start is called before the first frame update
-    void Start()
+    IEnumerator Start()
     {
-        
+        // Pedimos el usuario a la api y cargamos la ciudad con su progreso
+        yield return ApiController.Instance.GetData();
+
+        StateProgress.actualProgression = Progression.ImportProgression(ApiController.dataApi.activityResult?.logUnity);
+        InitLists();
+        GetData();
+        bool played = LastGameResult();
+        LoadData();
+
+        if (played)
+            ApiController.Instance.PutData(true);
+    }
+
+    /// <summary>
+    /// Lleva a la ciudad el resultado de la última partida: las estrellas de la fase jugada, los
+    /// ladrillos y la nota.
+    /// </summary>
+    bool LastGameResult()
+    {
+        if (!StageValues.played_Futbol && !StageValues.played_Cocina && !StageValues.played_Hacking)
+            return false;
+
+        foreach (GameObject o in miniGamesObjects)
+        {
+            MiniGame miniGame = o.GetComponent<MiniGame>();
+            int fase = StageValues.played_lvl - miniGame.initLvl;
+
+            if (miniGame.futbol == StageValues.played_Futbol && miniGame.cocina == StageValues.played_Cocina && miniGame.hack == StageValues.played_Hacking
+                && fase >= 0 && fase < miniGame.fases.Count)
+            {
+                List<int> estrellas = MyTools.Tools.StringADigitos(miniGamesStates[FindMeMiniGame(o)]);
+                estrellas[fase] = Mathf.Max(estrellas[fase], ScenesController.estrellasObtenidas);
+                miniGamesStates[FindMeMiniGame(o)] = MyTools.Tools.DigitosAString(estrellas);
+            }
+        }
+
+        StateProgress.actualProgression.futbol = miniGamesStates[0];
+        StateProgress.actualProgression.cocina0 = miniGamesStates[1];
+        StateProgress.actualProgression.cocina1 = miniGamesStates[2];
+        StateProgress.actualProgression.cocina2 = miniGamesStates[3];
+        StateProgress.actualProgression.cocina3 = miniGamesStates[4];
+        StateProgress.actualProgression.cocina4 = miniGamesStates[5];
+        StateProgress.actualProgression.cocina5 = miniGamesStates[6];
+        StateProgress.actualProgression.hacking0 = miniGamesStates[7];
+        StateProgress.actualProgression.hacking1 = miniGamesStates[8];
+        StateProgress.actualProgression.hacking2 = miniGamesStates[9];
+        StateProgress.actualProgression.hacking3 = miniGamesStates[10];
+
+        StateProgress.actualProgression.ladrillos += ScenesController.ladrillosConseguidos;
+        ApiController.SetNota(3, (float)ScenesController.notaObtenida);
+        StageValues.RestartValues();
+        return true;
     }
 
     public int FindMeBuilding(GameObject building) 
@@ -98,6 +150,7 @@ public class CityController : MonoBehaviour
         miniGamesStates.Add(StateProgress.actualProgression.hacking3);
 
         cadenaDatosEfidicios = StateProgress.actualProgression.cadenaDatosEfidicios;
+        nivelCiudad = StateProgress.actualProgression.nivelCiudad;
 
         Debug.Log("Get DATA Base: " 
             + cocinaEstrellas.ToString() + " - " 
@@ -189,6 +242,7 @@ public class CityController : MonoBehaviour
 
         StateProgress.actualProgression.cadenaDatosEfidicios = MyTools.Tools.DigitosAString(BuildingStates);
         cadenaDatosEfidicios = StateProgress.actualProgression.cadenaDatosEfidicios;
+        nivelCiudad = StateProgress.actualProgression.nivelCiudad;
     }
 
     public void OpenBuildingPanel(GameObject Building) 

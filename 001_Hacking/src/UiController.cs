@@ -83,6 +83,7 @@ public class UiController : MonoBehaviour
         house_btn.onClick.AddListener(OutlineHouses);
         buildings_btn.onClick.AddListener(OutlineBuildings);
         work_btn.onClick.AddListener(OutlineWork);
+        tuto_btn.onClick.AddListener(ApiController.OpenURL);
         // The order of this list sets the slide order. DisplaymenuAnimation reverses the list
         // after each pass.
         desplegableButtons.Add(house_btn);

@@ -17,8 +17,7 @@ using UnityEngine.SceneManagement;
 public class ApiController : MonoBehaviour
 {
     /// <summary>
-    /// Raw text of the last GET. It is also the start_data of the grade log and the body of the
-    /// progress PUT.
+    /// Raw text of the last GET. It is also the start_data of the grade log.
     /// </summary>
     public static string actProgressionTemp = "";
     public string actProgressionTempView;
@@ -46,25 +45,25 @@ public class ApiController : MonoBehaviour
     public static void OpenURL()
     {
         // Picks the page from activityResult.state, and states outside 0 to 2 go to the default
-        // page. Process.Start opens it with the system handler.
+        // page. Process.Start opens it with the system handler (shell execute).
         string url = "";
         switch (ApiController.dataApi.activityResult.state)
         {
             case 0:
                 url = "https://tutorial.example/state-0";
-                System.Diagnostics.Process.Start(url);
+                Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
                 break;
             case 1:
                 url = "https://tutorial.example/state-1";
-                System.Diagnostics.Process.Start(url);
+                Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
                 break;
             case 2:
                 url = "https://tutorial.example/state-2";
-                System.Diagnostics.Process.Start(url);
+                Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
                 break;
             default:
                 url = "https://tutorial.example/state-default";
-                System.Diagnostics.Process.Start(url);
+                Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
                 break;
         }
     }
@@ -73,10 +72,10 @@ public class ApiController : MonoBehaviour
     /// connected is set before the request finishes, so CityController.GetData may run on the
     /// previous dataApi.
     /// </summary>
-    public void GetData()
+    public Coroutine GetData()
     {
         connected = true;
-        StartCoroutine(CallApi());
+        return StartCoroutine(CallApi());
     }
 
     public void PutData(bool progres)
@@ -177,11 +176,12 @@ ValidateLogUnity(actProgressionTemp) + " | " + "user_name: " + userName + " | " 
     {
         yield return new WaitForSeconds(1.5f);
 
-        Debug.Log("DATA TO PUT: " + actProgressionTemp);
+        string progress = StateProgress.actualProgression.ExportProgression();
+        Debug.Log("DATA TO PUT: " + progress);
 
         string urlAPI = "http://localhost:3000/" + dataApi.access_token + "/user_log";
-        // Sends actProgressionTemp unchanged as the JSON body.
-        UnityWebRequest www3 = UnityWebRequest.Put(urlAPI, actProgressionTemp);
+        // Sends the current progress as the JSON body.
+        UnityWebRequest www3 = UnityWebRequest.Put(urlAPI, progress);
         www3.certificateHandler = new AcceptAllCertificatesSignedWithASpecificKeyPublicKey();
         www3.SetRequestHeader("Content-Type", "application/json");
         yield return www3.SendWebRequest();

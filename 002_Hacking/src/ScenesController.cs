@@ -36,6 +36,25 @@ public class ScenesController : MonoBehaviour
         futbol_static = _futbol;
         cocina_static = _cocina;
         hack_static = _hack;
+
+        if (_futbol)
+        {
+            if (ApiController.connected)
+                Futbol.GameController.ConnectApi();
+            LoadScene("Futbol Scene");
+        }
+        else if (_cocina)
+        {
+            if (ApiController.connected)
+                MyKitchen.GameController.ConnectApi();
+            LoadScene("Cocina Scene");
+        }
+        else if (_hack)
+        {
+            if (ApiController.connected)
+                Hacking.GameController.ConnectApi();
+            LoadScene("Hacking Scene");
+        }
     }
 
     public static void LoadScene(string _sceneName)

@@ -29,6 +29,17 @@ public static class StageValues
 
     public static void SetScore(int _newStars, int _ladrillos) 
     {
+        // Guarda el resultado de la partida para llevarlo a la ciudad
+        if (ScenesController.futbol_static)
+            PlayFutbol(ScenesController.levelToLoad);
+        else if (ScenesController.cocina_static)
+            PlayCocina(ScenesController.levelToLoad);
+        else if (ScenesController.hack_static)
+            PlayHacking(ScenesController.levelToLoad);
+
+        ScenesController.estrellasObtenidas = _newStars;
+        ScenesController.ladrillosConseguidos = _ladrillos;
+        ScenesController.notaObtenida = _newStars;
     }
     public static void RestartValues()
     {

@@ -68,6 +68,30 @@ namespace UnityEngine
             return go;
         }
 
+        /// <summary>
+        /// What Unity's serializer gives a new script: serialized lists, arrays, strings and
+        /// [Serializable] classes are never null.
+        /// </summary>
+        internal static void InitSerialized(object obj, int depth = 0)
+        {
+            foreach (var f in Fields(obj.GetType()))
+            {
+                if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || f.GetValue(obj) != null) continue;
+                if (!f.IsPublic && !f.IsDefined(typeof(SerializeField))) continue;
+                var t = f.FieldType;
+                if (t == typeof(string)) f.SetValue(obj, "");
+                else if (t.IsArray) f.SetValue(obj, Array.CreateInstance(t.GetElementType(), 0));
+                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(obj, Activator.CreateInstance(t));
+                else if (!typeof(Object).IsAssignableFrom(t) && !t.IsAbstract && t.IsDefined(typeof(SerializableAttribute), false)
+                    && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+                {
+                    var v = Activator.CreateInstance(t, true);
+                    f.SetValue(obj, v);
+                    if (t.Assembly != typeof(Object).Assembly && depth < 7) InitSerialized(v, depth + 1);
+                }
+            }
+        }
+
         static IEnumerable<FieldInfo> Fields(Type t)
         {
             for (var k = t; k != null && k != typeof(Object) && k != typeof(object); k = k.BaseType)

@@ -132,6 +132,7 @@ namespace UnityEngine
                 foreach (var req in new[] { rc.m_Type0, rc.m_Type1 })
                     if (req != null && GetComponent(req) == null) AddComponent(req);
             var comp = (Component)Activator.CreateInstance(type, true);
+            if (type.Assembly != typeof(Object).Assembly) Cloner.InitSerialized(comp);
             comp.go = this;
             components.Add(comp);
             Engine.Register(comp);
