@@ -70,6 +70,60 @@ public static class MainScene
             MiniGame(cc, "Hacking " + (k + 1), "Centre de dades " + (k + 1), 301 + k, 1 + 3 * k, k == 0 ? new[] { 0, 2, 99 } : new[] { 99, 99, 99 }, false, false, true, -40 + 15 * k, -30);
 
         Hud(ui, city, ray.gameObject, cam.gameObject);
+        Teacher();
+    }
+
+    /// <summary>The teacher's screens: classes, the students of a class and a student's details.</summary>
+    static void Teacher()
+    {
+        var canvas = Canvas("Canvas Professor");
+        var t = Ui("Teacher Controls", canvas).Add<TeacherControls>();
+        t.progressWindows = Ui("Finestres Progres", canvas).Off();
+
+        var classes = Ui("Classes", t.progressWindows).Off();
+        t.scrollClassrooms = classes.Add<ScrollRect>();
+        t.teacherNameTMP = Text("Professor", classes);
+        t.scrollClassroomsTitleTMP = Text("Titol", classes, "Classes");
+        t.classroomsVerticalLayoutGroup = Ui("Llista", classes).Add<VerticalLayoutGroup>();
+        t.closeScrollClassroomsBtn = Button("Tancar", classes, "X");
+        t.closeScrollClassroomsBtn.onClick.AddListener(t.CloseScrollClassrooms);
+
+        var students = Ui("Alumnes", t.progressWindows).Off();
+        t.scrollStudents = students.Add<ScrollRect>();
+        students.Add<ClassDetails>();
+        t.scrollStudentsTitleTMP = Text("Titol", students);
+        t.studentVerticalLayoutGroup = Ui("Llista", students).Add<VerticalLayoutGroup>();
+        t.closeScrollStudentsBtn = Button("Tancar", students, "X");
+        t.closeScrollStudentsBtn.onClick.AddListener(t.CloseScrollStudents);
+
+        var details = Ui("Detalls Alumne", t.progressWindows).Off();
+        t.scrollStudentDetails = details.Add<ScrollRect>();
+        t.studentDetails = details.Add<StudentDetails>(d =>
+        {
+            d.nameTMP = Text("Nom", details);
+            d.classTMP = Text("Classe", details);
+            d.futbolStarsTMP = Text("Estrelles Futbol", details);
+            d.cocinaStarsTMP = Text("Estrelles Cuina", details);
+            d.hackingStarsTMP = Text("Estrelles Hacking", details);
+            d.levelCityTMP = Text("Nivell Ciutat", details);
+        });
+        t.closeScrollStudentDetailsBtn = Button("Tancar", details, "X");
+        t.closeScrollStudentDetailsBtn.onClick.AddListener(t.CloseScrollStudentDetails);
+
+        var classItem = Ui("Classe", (Transform)null);
+        t.classItemSelectorPrefab = Prefab(classItem.Add<ClassItemSelector>(c =>
+        {
+            c.classNameTMP = Text("Nom", classItem);
+            c.classNumStudentsTMP = Text("Nombre Alumnes", classItem);
+            c.selectClassInfoBtn = classItem.Add<Button>();
+        }));
+        var studentItem = Ui("Alumne", (Transform)null);
+        t.studentItemSelectorPrefab = Prefab(studentItem.Add<StudentItemSelector>(c =>
+        {
+            c.studentNameTMP = Text("Nom", studentItem);
+            c.studentStarsTMP = Text("Estrelles", studentItem);
+            c.selectStudentInfoBtn = studentItem.Add<Button>();
+        }));
     }
 
     static void MiniGame(CityController cc, string name, string title, int pack, int initLvl, int[] unlockAt, bool futbol, bool cocina, bool hack, float x, float y)

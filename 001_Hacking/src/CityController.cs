@@ -54,6 +54,13 @@ public class CityController : MonoBehaviour
         // Pedimos el usuario a la api y cargamos la ciudad con su progreso
         yield return ApiController.Instance.GetData();
 
+        // Un profesor ve las pantallas de sus clases y alumnos
+        if (ApiController.dataApi.IsTeacherResponse())
+        {
+            FindObjectOfType<TeacherControls>().ShowTeacherStudentData(true);
+            yield break;
+        }
+
         StateProgress.actualProgression = Progression.ImportProgression(ApiController.dataApi.activityResult?.logUnity);
         InitLists();
         GetData();

@@ -267,8 +267,7 @@ public class UiController : MonoBehaviour
 
 
         //Abrimos panel
-        fondo.SetActive(true);
-        panelTemporal.SetActive(true);
+        OpenMiniGamePanel(panelTemporal);
     }
 
     void OpenMiniGamePanel(GameObject panel)

@@ -105,7 +105,7 @@ public class ApiController : MonoBehaviour
         {
             actProgressionTempView = actProgressionTemp;
             dataApi = JsonConvert.DeserializeObject<UserActivity>(actProgressionTemp);
-            userName = dataApi.student.name;
+            userName = dataApi.IsTeacherResponse() ? dataApi.teacher.name : dataApi.student.name;
         }
     }
 

@@ -24,6 +24,13 @@ public class StudentDetails : MonoBehaviour
     {
         teacherControls = _teacherControls;
 
+        // Sin progreso guardado no hay datos que mostrar
+        if (string.IsNullOrEmpty(_student.activityResult.logUnity))
+        {
+            GetStudentInfo(_teacherControls);
+            return;
+        }
+
         // Keeps the first word of name, then surnames; a null name throws.
         nameTMP.text = _student.name.Split(" ").First().ToString() + " " + _student.surnames;
 

@@ -19,7 +19,7 @@ public class StudentItemSelector : MonoBehaviour
 
         //estudiante seleccionado
         selectStudentInfoBtn.onClick.AddListener(() => {
-            studentNameTMP.text = (_student.name + "" + _student.surnames);
+            studentNameTMP.text = (_student.name + " " + _student.surnames);
 
             //abrir panel estudiante
             if (teacherControls.studentInfoPanel.activeSelf == false)
