@@ -9,6 +9,9 @@ public class FullScreen : MonoBehaviour
     
     public void enterfullscreen()
     {
+        Screen.fullScreen = true;
+        // Si la plataforma no deja pasar a pantalla completa se avisa
+        fullscreenNotSupportedText.SetActive(!Screen.fullScreen);
         exitFullscreenBtn.SetActive(true);
         enterFullscreenBtn.SetActive(false);
         isFullScreen = true;
@@ -16,6 +19,7 @@ public class FullScreen : MonoBehaviour
 
     public void exitfullscreen()
     {
+        Screen.fullScreen = false;
         exitFullscreenBtn.SetActive(false);
         enterFullscreenBtn.SetActive(true);
 

@@ -14,5 +14,18 @@ namespace CartoonFX {
 
         [HideInInspector]
         public float density = 0;
+
+        // The emission rate follows the emitter's surface (its scale on x and y), capped by
+        // maxEmissionRate.
+        void Update()
+        {
+            if (!active)
+                return;
+
+            Vector3 scale = transform.lossyScale;
+            density = Mathf.Abs(scale.x * scale.y) * particlesPerUnit;
+            ParticleSystem.EmissionModule emission = GetComponent<ParticleSystem>().emission;
+            emission.rateOverTime = Mathf.Min(density, maxEmissionRate);
+        }
     }
 }
