@@ -82,7 +82,8 @@ public static class MainScene
 
         var classes = Ui("Classes", t.progressWindows).Off();
         t.scrollClassrooms = classes.Add<ScrollRect>();
-        t.teacherNameTMP = Text("Professor", classes);
+        var nameBox = Ui("Caixa Professor", classes).Add<TMPContentResizer>();
+        t.teacherNameTMP = nameBox.textTMP = Text("Professor", nameBox.gameObject);
         t.scrollClassroomsTitleTMP = Text("Titol", classes, "Classes");
         t.classroomsVerticalLayoutGroup = Ui("Llista", classes).Add<VerticalLayoutGroup>();
         t.closeScrollClassroomsBtn = Button("Tancar", classes, "X");
@@ -190,6 +191,13 @@ public static class MainScene
         ui.work_btn = MenuButton("Treball", menu, 300);
         ui.tuto_btn = MenuButton("Tutorial", menu, 400);
         ui.log_btn = MenuButton("Registre", menu, 500);
+
+        var full = Ui("Pantalla Completa", canvas).Add<FullScreen>();
+        full.enterFullscreenBtn = Button("Entrar", full.gameObject, "Pantalla completa").gameObject;
+        full.exitFullscreenBtn = Button("Sortir", full.gameObject, "Sortir de pantalla completa").gameObject.Off();
+        full.fullscreenNotSupportedText = Text("No Suportada", full.gameObject, "Pantalla completa no disponible").gameObject.Off();
+        full.enterFullscreenBtn.GetComponent<Button>().onClick.AddListener(full.enterfullscreen);
+        full.exitFullscreenBtn.GetComponent<Button>().onClick.AddListener(full.exitfullscreen);
     }
 
     static Button MenuButton(string name, GameObject menu, int x)

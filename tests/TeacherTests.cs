@@ -10,7 +10,7 @@ public class TeacherTests
 
         Assert.Equal("Marta", ApiController.GetUserName());
         Assert.True(Support.Find("Finestres Progres").activeSelf);
-        Assert.Equal("Marta Puig Soler", Support.Text("Classes/Professor"));
+        Assert.Equal("Marta Puig Soler", Support.Text("Caixa Professor/Professor"));
         var items = Support.Find("Classes/Llista").GetComponentsInChildren<ClassItemSelector>();
         Assert.Equal(new[] { "5è A", "5è B" }, System.Array.ConvertAll(items, i => i.classNameTMP.text));
     }

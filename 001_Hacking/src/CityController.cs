@@ -249,7 +249,6 @@ public class CityController : MonoBehaviour
 
         StateProgress.actualProgression.cadenaDatosEfidicios = MyTools.Tools.DigitosAString(BuildingStates);
         cadenaDatosEfidicios = StateProgress.actualProgression.cadenaDatosEfidicios;
-        nivelCiudad = StateProgress.actualProgression.nivelCiudad;
     }
 
     public void OpenBuildingPanel(GameObject Building) 
