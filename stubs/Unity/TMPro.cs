@@ -53,8 +53,8 @@ namespace TMPro
         public float alpha { get => color.a; set => color.a = value; }
         public TMP_TextInfo textInfo { get { if (info == null) ForceMeshUpdate(); return info; } }
 
-        /// <summary>The text without its rich-text tags, as shown.</summary>
-        public string GetParsedText() => richText ? Regex.Replace(m_text, "<[^>]*>", "") : m_text;
+        /// <summary>The text without its rich-text tags (a tag name starts with a letter or #), as shown.</summary>
+        public string GetParsedText() => richText ? Regex.Replace(m_text, "</?[a-zA-Z#][^<>]*>", "") : m_text;
 
         public void ForceMeshUpdate(bool ignoreActiveState = false, bool forceTextReparsing = false)
         {

@@ -26,6 +26,8 @@ namespace Hacking
         static bool isApiConnected;
         void Awake() 
         {
+            HackLevelConf.SetActualLevel(ScenesController.levelToLoad);
+            Puntuacion.pn1Game = Puntuacion.pn1Exer = Puntuacion.pn2Game = Puntuacion.pn2Exer = Puntuacion.pn3Game = Puntuacion.pn3Exer = Puntuacion.pn5Game = Puntuacion.pn5Exer = Puntuacion.superGame = Puntuacion.superExer = 0;
             GetComponent<Exercises>().Configure();
             InintSuperPreguntaText();
             SetPistas();

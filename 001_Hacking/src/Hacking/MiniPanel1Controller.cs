@@ -363,12 +363,12 @@ namespace Hacking
 
         public void EnableEnterButton() 
         {
-         
+            enter.interactable = true;
         }
 
         public void GoToQuestion() 
         { 
-
+            panel1Controller.GetComponent<Panel1Controller>().MiniPanelEffectsClose();
         }
 
         /// <summary>

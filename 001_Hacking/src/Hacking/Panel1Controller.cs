@@ -45,8 +45,6 @@ namespace Hacking
         {
             //Panel está a 0 0 0
             gameObject.transform.localPosition = new Vector3(0, 0, 0);
-            //Panel desactivado
-            gameObject.SetActive(false);
 
             //Añadir métodos a los botones
             validate.GetComponent<Button>().onClick.AddListener(() =>
@@ -66,6 +64,8 @@ namespace Hacking
             //Establecer pregunta y respuestas
             SetPreguntaAndRespuestas();
 
+            //Panel desactivado
+            gameObject.SetActive(false);
         }
 
         /// <summary>

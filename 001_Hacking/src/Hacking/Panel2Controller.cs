@@ -28,12 +28,12 @@ namespace Hacking
         {
 
             gameObject.transform.localPosition = new Vector3(0, 0, 0);
-            gameObject.SetActive(false);
             miniPanel.transform.localPosition = new Vector3(0, 0, 0);
             miniPanel.SetActive(false);
             validate.GetComponent<Button>().onClick.AddListener(() => ValidateFunctions());
             SetButtons();
             SetPreguntasAndRespuestas();
+            gameObject.SetActive(false);
         }
 
         private void ValidateFunctions()

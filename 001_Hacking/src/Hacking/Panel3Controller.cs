@@ -23,12 +23,12 @@ namespace Hacking
         void Start()
         {
             gameObject.transform.localPosition = new Vector3(0, 0, 0);
-            gameObject.SetActive(false);
             miniPanel.transform.localPosition = new Vector3(0, 0, 0);
             miniPanel.SetActive(false);
             validate.GetComponent<Button>().onClick.AddListener(() => ValidateFunctions());
             decode.GetComponent<Button>().onClick.AddListener(() => ActivateMiniPanel());
             SetPreguntaAndRespuestas();
+            gameObject.SetActive(false);
         }
         private void ValidateFunctions()
         {

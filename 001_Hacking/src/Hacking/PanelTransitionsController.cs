@@ -405,11 +405,7 @@ namespace Hacking
         /// </summary>
         public void StartPanel3()
         {
-            if (ventana1FirstTime)
-            {
-                ventana1FirstTime = false;
-                StartCoroutine(Start1());
-            }
+            StartCoroutine(Start4());
         }
 
         private IEnumerator Start4()
@@ -427,6 +423,7 @@ namespace Hacking
 
             //Esperar hasta que termine el efecto
             yield return new WaitForSeconds(ventana4Time);
+            StartCoroutine(Close4());
         }
 
         private IEnumerator Close4()
