@@ -126,6 +126,7 @@ public static class MainScene
         ui.cuadroMiniJuego3 = MiniGamePanel("Quadre MiniJoc 3", canvas);
         ui.cuadroMiniJuego4 = MiniGamePanel("Quadre MiniJoc 4", canvas);
         ui.cuadroMiniJuego11 = MiniGamePanel("Quadre MiniJoc 11", canvas);
+        FutbolScene.Menu(ui.cuadroMiniJuego11);
 
         var menu = Ui("Menu", canvas);
         ui.ini_btn = Button("Menu Inici", menu);

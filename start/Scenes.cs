@@ -10,6 +10,7 @@ public static class Scenes
     {
         if (registered) return;
         registered = true;
+        LayerMask.AddLayer("Obstruction", 8);
         Engine.AddScene(First, StartScene.Build);
         Engine.AddScene("MainScene", MainScene.Build);
         Engine.AddScene("Futbol Scene", FutbolScene.Build);

@@ -23,6 +23,7 @@ namespace UnityEngine
         internal abstract Vector2[] WorldPolygon(out Vector2 center, out float radius);
 
         internal bool Active => enabled && gameObject.activeInHierarchy && !destroyed;
+        internal override void EngineDisable() => Physics2D.Exit(this);
 
         public Bounds bounds
         {
@@ -125,6 +126,12 @@ namespace UnityEngine
         public static Collider2D[] OverlapPointAll(Vector2 point, int layerMask = DefaultRaycastLayers) => All(layerMask).Where(c => c.OverlapPoint(point)).ToArray();
 
         internal static void Reset() => contacts.Clear();
+
+        /// <summary>A collider disabled, deactivated or destroyed ends its contacts at once with OnTriggerExit2D (Unity's Physics2D.callbacksOnDisable).</summary>
+        internal static void Exit(Collider2D c)
+        {
+            foreach (var k in contacts.Where(k => k.Item1 == c || k.Item2 == c).ToList()) { contacts.Remove(k); Notify(k, "OnTriggerExit2D"); }
+        }
 
         /// <summary>Sends OnTriggerEnter2D, Stay and Exit to both objects for each pair that starts, keeps or stops touching.</summary>
         internal static void Step()

@@ -767,11 +767,11 @@ namespace Futbol
                         if (i < 2)
                         {
                             positions = new List<Transform>();
-                            positions.Add(positions_F2[i]);
-                            positions.Add(positions_F2[i + 1]);
+                            positions.Add(positions_F3[i]);
+                            positions.Add(positions_F3[i + 1]);
 
                             i++;
-                            b.Config(positions, dT, positions_F2[i].localScale.x);
+                            b.Config(positions, dT, positions_F3[i].localScale.x);
                         }
                         else
                         {

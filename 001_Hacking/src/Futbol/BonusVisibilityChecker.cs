@@ -74,7 +74,7 @@ namespace Futbol
                             continue;
                         }
 
-                        if (hit == bonusCol)
+                        if (hit.collider == bonusCol)
                             return true;
                     }
                 }

@@ -200,7 +200,7 @@ namespace Futbol
             GameController.levelLoaded = sceneToLoad;
             transition.TransitionToBig();
             yield return new WaitForSeconds(1f);
-            SceneManager.LoadScene("Futbol Scene");
+            ScenesController.LaunchMiniGame(sceneToLoad, true, false, false);
         }
     }
 }

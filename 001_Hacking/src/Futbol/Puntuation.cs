@@ -41,8 +41,8 @@ namespace Futbol
 
 
         // MONOBEHAVIOUR
-        // Start is called before the first frame update
-        void Start()
+        // Awake: las tiradas quedan a cero antes de que GameController.Start las lea
+        void Awake()
         {
             Restart();
         }
