@@ -30,6 +30,7 @@ public static class FutbolScene
         gc.transition = Overlay(null);
         gc.portero = panel.portero = Go("Porter", (Transform)null, 0, 0.5f).Add<Portero>(p => p.portero = p.gameObject.Add<Animator>());
         Art(gc.portero.gameObject);
+        Effects.Lights(null, gc.portero.transform);
         gc.animatorMale = new RuntimeAnimatorController { name = "Porter" };
         gc.animatorFemale = new RuntimeAnimatorController { name = "Portera" };
         Go("Valla", (Transform)null, 0, 4).Add<VallaPublicidad>(v => { v.renders = Sprs("valla ", 3); Art(v.gameObject); });
@@ -68,6 +69,7 @@ public static class FutbolScene
         var go = Go("Transicio", parent);
         Art(go);
         go.transform.localScale = Vector3.zero;
+        Effects.Sparkles(go.transform);
         return go.Add<Futbol.Transition>();
     }
 
@@ -91,8 +93,7 @@ public static class FutbolScene
             p.returnMenuBtn.onClick.AddListener(gc.GoToMenuScene);
             p.restartBtn.gameObject.Off();
             p.returnMenuBtn.gameObject.Off();
-            p.particleSystemSmoke = Go("Fum", board).Off();
-            p.particleSystemSmoke.Add<ParticleSystem>();
+            p.particleSystemSmoke = Effects.Smoke("Fum", board.transform);
         });
     }
 

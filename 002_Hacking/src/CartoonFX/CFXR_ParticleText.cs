@@ -24,14 +24,19 @@ namespace CartoonFX
         public Color backgroundColor = new Color(0, 0, 0, 0);
         public float lifetimeMultiplier = 1f;
 
+        // The text shows each time the effect plays.
+        void OnEnable()
+        {
+            GenerateText();
+        }
+
         /// <summary>
         /// Every parameter has a default, and the nullable types let callers leave out any value:
-        /// what is left out keeps its value. Each letter becomes one particle, coloured from
-        /// color1 to color2 along the text; a visible background colour adds one particle behind.
+        /// what is left out keeps its value.
         /// </summary>
         public void UpdateText(string newText = null, float? newSize = null, Color? newColor1 = null, Color? newColor2 = null, Color? newBackgroundColor = null, float? newLifetimeMultiplier = null)
         {
-            if (!isDynamic || !font.IsValid())
+            if (!isDynamic)
                 return;
 
             text = newText ?? text;
@@ -40,6 +45,17 @@ namespace CartoonFX
             color2 = newColor2 ?? color2;
             backgroundColor = newBackgroundColor ?? backgroundColor;
             lifetimeMultiplier = newLifetimeMultiplier ?? lifetimeMultiplier;
+            GenerateText();
+        }
+
+        /// <summary>
+        /// Each letter of the font becomes one particle, coloured from color1 to color2 along the
+        /// text; a visible background colour adds one particle behind.
+        /// </summary>
+        void GenerateText()
+        {
+            if (!font.IsValid())
+                return;
 
             string letters = font.letterCase == CFXR_ParticleTextFontAsset.LetterCase.Upper ? text.ToUpper()
                 : font.letterCase == CFXR_ParticleTextFontAsset.LetterCase.Lower ? text.ToLower() : text;
