@@ -16,6 +16,7 @@ public static class Player
   press <path>                press a UI button (or any UI object with a pointer handler)
   click <path>                left click a world object (a building, a crate, a ticket...)
   drag <path> onto <path>     drag one object onto another and let go
+  drag <path> onto <path> for <seconds>   the same, moving slowly (e.g. to scrub)
   axis <name> <value>         hold an input axis (Horizontal, Vertical, Mouse ScrollWheel); 0 lets go
   mouse <x> <y>               move the pointer to a screen point (pixels)
   button <0|1> <down|up>      press or release a mouse button where the pointer is
@@ -45,10 +46,10 @@ A path is an object's name, or names of an object and its children joined with '
             case "click": Click(Need(arg, output)); break;
             case "drag":
                 {
-                    var parts = arg.Split(new[] { " onto " }, StringSplitOptions.None);
-                    if (parts.Length != 2) { output.WriteLine("usage: drag <path> onto <path>"); break; }
+                    var parts = arg.Split(new[] { " onto ", " for " }, StringSplitOptions.None);
+                    if (parts.Length < 2) { output.WriteLine("usage: drag <path> onto <path> [for <seconds>]"); break; }
                     var a = Need(parts[0], output); var b = Need(parts[1], output);
-                    if (a != null && b != null) Drag(a, b);
+                    if (a != null && b != null) Drag(a, b, parts.Length > 2 ? (int)Math.Round(float.Parse(parts[2], Inv) / Engine.FrameTime) : 10);
                     break;
                 }
             case "axis":

@@ -137,7 +137,8 @@ namespace UnityEngine
                     var a = cols[i]; var b = cols[j];
                     if (!a.isTrigger && !b.isTrigger) continue;
                     if (a.gameObject == b.gameObject) continue;
-                    if (!a.bounds.Intersects(b.bounds)) continue;
+                    Bounds ba = a.bounds, bb = b.bounds; // 2D contacts ignore z
+                    if (ba.min.x > bb.max.x || bb.min.x > ba.max.x || ba.min.y > bb.max.y || bb.min.y > ba.max.y) continue;
                     if (Geometry.Overlap(a, b)) now.Add(Key(a, b));
                 }
             foreach (var k in contacts.ToList())

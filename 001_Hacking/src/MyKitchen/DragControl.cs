@@ -46,7 +46,7 @@ namespace MyKitchen
         /// <summary>
         /// Branch order sets priority and the first match wins. An ended meal tries the ticket,
         /// then the bin, then its ended position. Any other meal tries fire, dish, cutting board,
-        /// bin, trash check and cut state before the bad-position fallback.
+        /// bin, trash check and its board before the bad-position fallback.
         /// </summary>
         private void CheckAnyActionMealStatus(MealStatus mealStatus)
         {
@@ -119,7 +119,7 @@ namespace MyKitchen
                 return;
             }
 
-            if (mealStatus.IsCutted())
+            if (mealStatus.HaveTableCut())
             {
                 mealStatus.SendToTableCut(false);
                 return;

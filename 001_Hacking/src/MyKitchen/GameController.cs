@@ -186,8 +186,8 @@ namespace MyKitchen
         {
             orderTab.CloseAlertPanel();
 
-            pregType1.LoadData(numOfQuestions);
             pregType1.gameObject.SetActive(true);
+            pregType1.LoadData(numOfQuestions);
             mealsToOrderPanel.SetActive(false);
 
             PauseTimer();
@@ -269,7 +269,7 @@ namespace MyKitchen
                 _valueDeci = _valueDeci + 1;
             }
 
-            puntuations.UpdatePreguntasNums(numOfQuestions, _valueBonus);
+            puntuations.UpdatePreguntasNums(1, isCorrect ? 1 : 0);
             StartCoroutine(ChangeAnswer());
         }
 

@@ -98,7 +98,7 @@ namespace MyKitchen
 
             int randomIndex = Random.Range(0, limitNumOptions);
             currentOptions[randomIndex].gameObject.SetActive(true);
-            currentOptions[randomIndex].GetComponentInChildren<TextMeshProUGUI>().text = _correctAnswer;
+            currentOptions[randomIndex].GetComponentInChildren<TextMeshProUGUI>(true).text = _correctAnswer;
 
             currentOptions[randomIndex].onClick.RemoveAllListeners();
             if (_numOfQuestion == 1)
@@ -124,7 +124,7 @@ namespace MyKitchen
                     }
 
                     string _randomOption = GetUniqueString(answers);
-                    item.GetComponentInChildren<TextMeshProUGUI>().text = _randomOption;
+                    item.GetComponentInChildren<TextMeshProUGUI>(true).text = _randomOption;
 
                     item.onClick.RemoveAllListeners();
                     if (_numOfQuestion == 1)
@@ -142,7 +142,7 @@ namespace MyKitchen
         {
             foreach (var btn in buttonOptions1)
             {
-                btn.GetComponentInChildren<SpriteRenderer>().enabled = false;
+                btn.GetComponentInChildren<SpriteRenderer>(true).enabled = false;
                 btn.interactable = true;
                 btn.onClick.AddListener(() => { btn.GetComponentInChildren<SpriteRenderer>().enabled = true; });
                 btn.onClick.AddListener(() => { gameController.CheckAnswer(); });
@@ -152,7 +152,7 @@ namespace MyKitchen
                 {
                     if (!btn.Equals(btn2))
                     {
-                        btn.onClick.AddListener(() => { btn2.GetComponentInChildren<SpriteRenderer>().enabled = false; });
+                        btn.onClick.AddListener(() => { btn2.GetComponentInChildren<SpriteRenderer>(true).enabled = false; });
                         btn.onClick.AddListener(() => { btn2.interactable = false; });
                     }
                 }
@@ -170,7 +170,7 @@ namespace MyKitchen
             
             foreach (var btn in buttonOptions1)
             {
-                btn.GetComponentInChildren<SpriteRenderer>().enabled = false;
+                btn.GetComponentInChildren<SpriteRenderer>(true).enabled = false;
                 btn.gameObject.SetActive(false);
             }
         }

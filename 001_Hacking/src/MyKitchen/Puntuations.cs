@@ -81,6 +81,7 @@ namespace MyKitchen
         private void RestartValues()
         {
             correctPreguntas = 0;
+            totalPreguntas = 0;
         }
 
         /// <summary>

@@ -76,7 +76,6 @@ namespace MyKitchen
                 numOfClicksToCut = 0;
 
                 SetOccuped(true);
-                meal.CutIngredient();
 
                 ChangeStatusImage(FULL_MEAL_INDEX);
             }

@@ -47,6 +47,7 @@ namespace MyKitchen
         /// <param name="_mealToDo"></param>
         public void TicketComesPlay(Sprite _mealToDo)
         {
+            meal.sprite = _mealToDo;
             PrepareTicket();
             StartTicketTimer();
         }

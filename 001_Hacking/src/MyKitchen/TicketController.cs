@@ -151,8 +151,7 @@ namespace MyKitchen
         /// </summary>
         private void SetRandomBurguerOnTiquet(Ticket ticket)
         {
-            // Always passes the single burguer sprite.
-            ticket.TicketComesPlay(burguer);
+            ticket.TicketComesPlay(Resources.recipes[Random.Range(0, Resources.recipes.Count)].imageRecipe);
         }
 
         public void SetCurrentTicket(Ticket ticket)
