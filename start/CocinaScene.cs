@@ -86,16 +86,26 @@ public static class CocinaScene
             Set(bm, char.ToLower(Crates[i][0]) + Crates[i].Substring(1) + "PostBtn", mp);
         }
         for (int k = 1; k <= 3; k++)
-            Station("Fogó " + k, kitchen, -5.5f, 5 - 2 * k).Add<Fire>(f => f.spriteListCooking = new List<Sprite> { Spr("fogó cru"), Spr("fogó cuit"), Spr("fogó cremat") }).Fill();
+            Station("Fogó " + k, kitchen, -5.5f, 5 - 2 * k).Add<Fire>(f =>
+            {
+                f.spriteListCooking = new List<Sprite> { Spr("fogó cru"), Spr("fogó cuit"), Spr("fogó cremat") };
+                f.coockedFX = Effects.Burst("coockedFX", f.transform);
+                f.thrashFX = Effects.Burst("thrashFX", f.transform);
+            }).Fill();
         for (int k = 1; k <= 2; k++)
             Set(bm, "tableCut" + k, Station("Taula " + k, kitchen, -3, 3.5f - 3 * k).Add<TableCut>(c =>
             {
                 c.tomatoStatusSprite = Cut("Tomato"); c.cheeseStatusSprite = Cut("Cheese");
                 c.letuceStatusSprite = Cut("Letuce"); c.onionStatusSprite = Cut("Onion");
+                c.puffFX = Effects.Puff("puffFX", c.transform);
             }).Fill());
         for (int k = 1; k <= 3; k++)
-            Set(bm, k == 1 ? "dish" : "dish" + k, Station("Plat " + k, kitchen, 0, 4.5f - 2 * k).Add<Dish>().Fill());
-        bm.trashCube = Station("Paperera", kitchen, 3, -3.5f).Add<TrashCube>().Fill();
+            Set(bm, k == 1 ? "dish" : "dish" + k, Station("Plat " + k, kitchen, 0, 4.5f - 2 * k).Add<Dish>(d =>
+            {
+                d.puffFX = Effects.Puff("puffFX", d.transform);
+                d.shineFX = Effects.Shine("shineFX", d.transform);
+            }).Fill());
+        bm.trashCube = Station("Paperera", kitchen, 3, -3.5f).Add<TrashCube>(t => t.puffFX = Effects.Puff("puffFX", t.transform)).Fill();
 
         var plates = Go("Plats nets", kitchen, 0, -3.8f);
         plates.Box();
@@ -103,9 +113,9 @@ public static class CocinaScene
         bm.dishesCleanPost = plates.Add<DishesCleanPost>(p => p.sprites = Sprs("plats nets ", 5)).Fill();
         var sink = Go("Pica", kitchen, 6, -3.5f);
         sink.Box();
-        var washing = sink.Add<WasherDragging>().Fill();
+        var washing = sink.Add<WasherDragging>(w => w.bubblesFX = Effects.Bubbles("bubblesFX", sink.transform, 1.2f, 1.2f)).Fill();
         washing.circleProgress.fillAmount = 0;
-        bm.washer = sink.Add<Washer>(w => w.sprites = Sprs("plats bruts ", 5)).Fill();
+        bm.washer = sink.Add<Washer>(w => { w.sprites = Sprs("plats bruts ", 5); w.puffFX = Effects.Puff("puffFX", sink.transform); }).Fill();
         Go("Aigua", sink).Box(1.2f, 1.2f, true).gameObject.Add<WasherZone>(z => z.washerDragging = washing);
 
         // Score panel (slides in from the right), tickets and the tick/cross over a served ticket.

@@ -76,13 +76,15 @@ static class Effects
     {
         for (int i = 0; i < 2; i++)
             Go("Focus " + (i + 1), parent, i == 0 ? -8 : 8, 5).Add<CFX_LightFlicker>(f => { f.loop = true; f.smoothFactor = 5; f.addIntensity = 0.5f; });
-        Go("Focus Giratori", parent, 0, 6).Add<CFX_Demo_RotateCamera>().rotationCenter = centre;
+        Go("Focus Giratori", parent, 4, 6).Add<CFX_Demo_RotateCamera>().rotationCenter = centre;
     }
 
-    /// <summary>The sparkles of a transition overlay.</summary>
+    /// <summary>Sparkles that turn around a centre and drift away from it.</summary>
     public static void Sparkles(Transform overlay)
     {
-        Go("Estrelles", overlay, 0.3f, 0).Add<CFXR_Demo_Rotate>(r => { r.center = overlay.position; r.axis = Vector3.forward; r.speed = 90; });
+        var stars = Go("Estrelles", overlay, 0.3f, 0);
+        stars.Add<CFXR_Demo_Rotate>(r => { r.center = overlay.position; r.axis = Vector3.forward; r.speed = 90; });
+        stars.Add<CFX_AutoRotate>().rotation = new Vector3(0, 0, 180);
         Go("Espurnes", overlay).Add<CFXR_Demo_Translate>(t => { t.direction = Vector3.up; t.randomRotation = true; });
         Go("Cometa", overlay).Add<CFX_Demo_Translate>(t => { t.speed = 3; t.axis = Vector3.right; });
         Go("Guspira", overlay).Add<CFX_Demo_RandomDirectionTranslate>(t => { t.speed = 2; t.axis = new Vector3(1, 1, 0); });

@@ -31,6 +31,7 @@ public static class FutbolScene
         gc.portero = panel.portero = Go("Porter", (Transform)null, 0, 0.5f).Add<Portero>(p => p.portero = p.gameObject.Add<Animator>());
         Art(gc.portero.gameObject);
         Effects.Lights(null, gc.portero.transform);
+        Effects.Sparkles(Go("Celebracio", (Transform)null, 0, 2).transform);
         gc.animatorMale = new RuntimeAnimatorController { name = "Porter" };
         gc.animatorFemale = new RuntimeAnimatorController { name = "Portera" };
         Go("Valla", (Transform)null, 0, 4).Add<VallaPublicidad>(v => { v.renders = Sprs("valla ", 3); Art(v.gameObject); });
@@ -69,7 +70,6 @@ public static class FutbolScene
         var go = Go("Transicio", parent);
         Art(go);
         go.transform.localScale = Vector3.zero;
-        Effects.Sparkles(go.transform);
         return go.Add<Futbol.Transition>();
     }
 

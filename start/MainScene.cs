@@ -33,7 +33,6 @@ public static class MainScene
         transition.Add<SpriteRenderer>().sprite = Spr("transition");
         transition.transform.localScale = Vector3.zero;
         transition.Add<Transition>();
-        Effects.Sparkles(transition.transform);
 
         var city = Go("City Controller");
         var cc = city.Add<CityController>();

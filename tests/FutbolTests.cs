@@ -10,7 +10,7 @@ public class FutbolTests
     static Transform Sight => Support.Find("Mirilla/Punt de mira").transform;
 
     /// <summary>From the map, the player opens the stadium and plays a phase.</summary>
-    static void Play(string user, int fase)
+    internal static void Play(string user, int fase)
     {
         Support.ToMap(user);
         Player.Click(Support.Find("Futbol"));
@@ -26,7 +26,7 @@ public class FutbolTests
             .First(b => (b.GetComponentInChildren<TMPro.TextMeshProUGUI>().text == answer) == right);
     }
 
-    static GameObject Answer(bool right, float wait = 3.2f)
+    internal static GameObject Answer(bool right, float wait = 3.2f)
     {
         Engine.RunUntil(() => AnswerButton(right).GetComponent<Button>().interactable, 3);
         var button = AnswerButton(right);
@@ -36,7 +36,7 @@ public class FutbolTests
     }
 
     /// <summary>A bonus shot: the ball stops the force sweep at height y, the direction sweep at x, and shoots (when the target is in the sights).</summary>
-    static void Shoot(float x, float y, GameObject target = null, float wait = 4.2f)
+    internal static void Shoot(float x, float y, GameObject target = null, float wait = 4.2f)
     {
         var ball = Support.Find("Canvas/Pilota");
         Engine.RunUntil(() => ball.GetComponent<Button>().interactable && Mathf.Abs(Sight.position.y - y) < 0.06f, 10);

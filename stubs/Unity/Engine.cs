@@ -36,7 +36,6 @@ namespace UnityEngine
         static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
         static readonly List<(Object obj, float at)> destroyQueue = new List<(Object, float)>();
         static readonly List<Behaviour> startQueue = new List<Behaviour>();
-        static readonly List<Action> frameHooks = new List<Action>();
         static (int index, LoadSceneMode mode)? pendingLoad;
         internal static readonly List<(string name, Action build)> buildScenes = new List<(string, Action)>();
 
@@ -86,12 +85,15 @@ namespace UnityEngine
             Physics2D.Step();
             EventSystems.EventSystem.DispatchPending();
             RunStarts();
-            foreach (var c in Snapshot()) if (c is Behaviour b && b.isActiveAndEnabled && b.started) { Send(b, "Update"); b.EngineUpdate(); }
+            foreach (var c in Snapshot())
+            {
+                if (c is Behaviour b) { if (b.isActiveAndEnabled && b.started) { Send(b, "Update"); b.EngineUpdate(); } }
+                else if (!c.destroyed && c.go.activeInHierarchy) c.EngineUpdate();
+            }
             RunInvokes();
             RunCoroutines(false);
             DG.Tweening.DOTween.Step(Time.deltaTime, Time.unscaledDeltaTime);
             foreach (var c in Snapshot()) if (c is Behaviour b && b.isActiveAndEnabled && b.started) Send(b, "LateUpdate");
-            foreach (var h in frameHooks.ToList()) h();
             RunCoroutines(true);
             RunDestroys();
             Input.EndFrame();
@@ -117,7 +119,6 @@ namespace UnityEngine
             return true;
         }
 
-        internal static void OnFrame(Action a) => frameHooks.Add(a);
         static List<Component> Snapshot() => components.ToList();
 
         static void RunStarts()

@@ -209,7 +209,8 @@ namespace UnityEngine
         public int particleCount => particles.Count;
         public float time => emitting ? Time.time - playedAt : 0f;
 
-        internal override void EngineAwake() { Engine.OnFrame(Tick); if (playOnAwake) Play(); }
+        // Each time its object becomes active, a system that plays on awake starts again.
+        internal override void EngineAwake() { if (playOnAwake) { Stop(true, ParticleSystemStopBehavior.StopEmittingAndClear); Play(); } }
         public void Play() => Play(true);
         public void Play(bool withChildren)
         {
@@ -238,9 +239,9 @@ namespace UnityEngine
         public void SetParticles(Particle[] from, int size) { particles.Clear(); particles.AddRange(from.Take(size)); }
         IEnumerable<ParticleSystem> Children() => GetComponentsInChildren<ParticleSystem>(true).Where(p => p != this);
 
-        void Tick()
+        internal override void EngineUpdate()
         {
-            if (destroyed || paused || !gameObject.activeInHierarchy) return;
+            if (paused) return;
             float dt = Time.deltaTime;
             for (int i = particles.Count - 1; i >= 0; i--)
             {
