@@ -154,7 +154,7 @@ public static class HackingScene
         var v3 = Button("Validar", p3, "Validate");
         v3.gameObject.Add<ValidateButtonPN3>();
         c3.validate = v3.gameObject;
-        UnityAction<GameObject, int> pn3 = (b, s) => b.Add<ButtonPN3>(k => { k.validate = v3.gameObject; k.selector = s; });
+        System.Action<GameObject, int> pn3 = (b, s) => b.Add<ButtonPN3>(k => { k.validate = v3.gameObject; k.selector = s; });
         c3.selectors = Series(p3, 4, 1, pn3);
         c3.superSelector = Series(p3, 1, 5, pn3);
         c3.decode = Decode(p3, q3, new List<Transform>(c3.selectors) { c3.superSelector[0] }, v3);
@@ -293,7 +293,7 @@ public static class HackingScene
     }
 
     /// <summary>Groups of five answer buttons ("Serie n/Resposta i"), each given its script for the selector n.</summary>
-    static List<Transform> Series(GameObject panel, int groups, int first, UnityAction<GameObject, int> add)
+    static List<Transform> Series(GameObject panel, int groups, int first, System.Action<GameObject, int> add)
     {
         var list = new List<Transform>();
         for (int s = first; s < first + groups; s++)

@@ -11,7 +11,7 @@ namespace UnityEngine
 {
     internal static class Cloner
     {
-        internal static Object Clone(Object original, Transform parent, bool worldStays, Vector3? pos, Quaternion? rot)
+        internal static Object Clone(Object original, Transform parent)
         {
             if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
             if (original is ScriptableObject so)
@@ -32,8 +32,7 @@ namespace UnityEngine
                 foreach (var pair in map.ToList())
                     if (pair.Key is Component src && !(src is Transform)) CopyFields(src, pair.Value, map, src.GetType().Assembly != typeof(Object).Assembly);
                 var t = root.transform;
-                if (parent != null) t.SetParent(parent, worldStays && pos == null);
-                if (pos != null) { t.position = pos.Value; t.rotation = rot.Value; }
+                if (parent != null) t.SetParent(parent, false);
             }
             finally { Engine.deferDepth--; }
             if (root.activeInHierarchy) Engine.Activate(root);

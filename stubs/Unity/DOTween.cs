@@ -1,5 +1,5 @@
 // Stand-in for DOTween (no registry serves it): tweens that advance with the frames, with eases,
-// loops, delays, callbacks and Kill. Start values are taken when a tween first updates.
+// loops and completion callbacks. Start values are taken when a tween first updates.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,35 +15,23 @@ namespace DG.Tweening
     public abstract class Tween
     {
         internal object target;
-        internal float duration, elapsed, delay;
+        internal float duration, elapsed;
         internal Ease ease = Ease.OutQuad;
         internal int loops = 1;
         internal LoopType loopType;
-        internal TweenCallback onComplete, onKill, onUpdate;
+        internal TweenCallback onComplete;
         internal bool killed, started;
-        public object id;
-        public bool active => !killed;
 
         internal abstract void Startup();
         internal abstract void Apply(float t);
 
-        public void Kill(bool complete = false)
-        {
-            if (killed) return;
-            if (complete) { Apply(loopType == LoopType.Yoyo && loops % 2 == 0 ? 0 : 1); onComplete?.Invoke(); }
-            killed = true;
-            onKill?.Invoke();
-        }
-        public void Complete() => Kill(true);
-        public bool IsActive() => !killed;
-        public bool IsPlaying() => !killed;
+        internal void Kill() => killed = true;
 
         /// <summary>Advances by dt; returns false once the tween is done.</summary>
         internal void Update(float dt)
         {
             if (killed) return;
             if (target is UnityEngine.Object o && !o) { killed = true; return; }
-            if (delay > 0) { delay -= dt; if (delay > 0) return; dt = -delay; delay = 0; }
             if (!started) { started = true; Startup(); }
             elapsed += dt;
             bool done = loops >= 0 && (duration <= 0 || elapsed >= duration * loops);
@@ -52,12 +40,10 @@ namespace DG.Tweening
             float local = duration <= 0 ? 1 : Math.Clamp((total - loop * duration) / duration, 0, 1);
             if (loopType == LoopType.Yoyo && loop % 2 == 1) local = 1 - local;
             Apply(Eases.Evaluate(ease, local));
-            onUpdate?.Invoke();
             if (done)
             {
                 killed = true;
-                try { onComplete?.Invoke(); }
-                finally { onKill?.Invoke(); }
+                onComplete?.Invoke();
             }
         }
     }
@@ -73,19 +59,13 @@ namespace DG.Tweening
     public static class TweenSettingsExtensions
     {
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease; return t; }
-        public static T SetLoops<T>(this T t, int loops) where T : Tween { t.loops = loops; return t; }
         public static T SetLoops<T>(this T t, int loops, LoopType type) where T : Tween { t.loops = loops; t.loopType = type; return t; }
-        public static T SetDelay<T>(this T t, float delay) where T : Tween { t.delay = delay; return t; }
-        public static T SetId<T>(this T t, object id) where T : Tween { t.id = id; return t; }
         public static T OnComplete<T>(this T t, TweenCallback a) where T : Tween { t.onComplete = a; return t; }
-        public static T OnKill<T>(this T t, TweenCallback a) where T : Tween { t.onKill = a; return t; }
-        public static T OnUpdate<T>(this T t, TweenCallback a) where T : Tween { t.onUpdate = a; return t; }
     }
 
     public static class DOTween
     {
         static readonly List<Tween> tweens = new List<Tween>();
-        internal static int Count => tweens.Count(t => !t.killed);
 
         internal static Tweener To<T>(object target, Func<T> get, Action<T> set, T end, float duration, Func<T, T, float, T> lerp)
         {
@@ -96,8 +76,6 @@ namespace DG.Tweening
             return Add(tw);
         }
         internal static Tweener Add(Tweener tw) { tweens.Add(tw); return tw; }
-        public static Tweener To(Func<float> get, Action<float> set, float end, float duration) =>
-            To(null, get, set, end, duration, (a, b, p) => a + (b - a) * p);
 
         internal static void Step(float dt, float unscaled)
         {
@@ -108,13 +86,7 @@ namespace DG.Tweening
             }
             tweens.RemoveAll(t => t.killed);
         }
-        public static int Kill(object targetOrId, bool complete = false)
-        {
-            var list = tweens.Where(t => !t.killed && (Equals(t.target, targetOrId) || Equals(t.id, targetOrId))).ToList();
-            foreach (var t in list) t.Kill(complete);
-            return list.Count;
-        }
-        public static void KillAll(bool complete = false) { foreach (var t in tweens.ToList()) t.Kill(complete); tweens.Clear(); }
+        internal static void KillAll() { foreach (var t in tweens.ToList()) t.Kill(); tweens.Clear(); }
         internal static void KillDead() => tweens.RemoveAll(t => t.target is UnityEngine.Object o && !o);
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (no registry serves it): the player loop on simulated time.
-// It sends MonoBehaviour messages in Unity's order, runs coroutines, Invoke and Destroy, and
+// It sends MonoBehaviour messages in Unity's order, runs coroutines and Destroy, and
 // loads the scenes that the start registers. It draws nothing.
 using System;
 using System.Collections;
@@ -33,7 +33,6 @@ namespace UnityEngine
 
         static readonly List<Component> components = new List<Component>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
         static readonly List<(Object obj, float at)> destroyQueue = new List<(Object, float)>();
         static readonly List<Behaviour> startQueue = new List<Behaviour>();
         static (int index, LoadSceneMode mode)? pendingLoad;
@@ -62,7 +61,7 @@ namespace UnityEngine
             foreach (var s in SceneManager_All().ToList()) foreach (var r in s.roots.ToList()) DestroyNow(r, false);
             dontDestroyScene = new SceneData { name = "DontDestroyOnLoad", buildIndex = -1 };
             ActiveSceneData = null; buildingScene = null; deferDepth = 0;
-            components.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); startQueue.Clear();
+            components.Clear(); coroutines.Clear(); destroyQueue.Clear(); startQueue.Clear();
             pendingLoad = null; Errors.Clear();
             DG.Tweening.DOTween.KillAll();
             Time.Reset(); Input.Reset(); Physics2D.Reset();
@@ -90,7 +89,6 @@ namespace UnityEngine
                 if (c is Behaviour b) { if (b.isActiveAndEnabled && b.started) { Send(b, "Update"); b.EngineUpdate(); } }
                 else if (!c.destroyed && c.go.activeInHierarchy) c.EngineUpdate();
             }
-            RunInvokes();
             RunCoroutines(false);
             DG.Tweening.DOTween.Step(Time.deltaTime, Time.unscaledDeltaTime);
             foreach (var c in Snapshot()) if (c is Behaviour b && b.isActiveAndEnabled && b.started) Send(b, "LateUpdate");
@@ -259,7 +257,6 @@ namespace UnityEngine
             catch (Exception e) { Debug.LogException(e); }
             finally { deferDepth--; buildingScene = null; }
             foreach (var r in scene.roots.ToList()) if (r.activeInHierarchy) Activate(r);
-            SceneManager.RaiseLoaded(new Scene(scene), mode);
         }
 
         // ---------------------------------------------------------------- find
@@ -339,12 +336,6 @@ namespace UnityEngine
             return co;
         }
 
-        internal static void StopCoroutine(MonoBehaviour owner, Coroutine co, IEnumerator routine, string method = null)
-        {
-            foreach (var c in coroutines.Where(c => c.owner == owner && (c == co || (routine != null && c.root == routine)
-                || (method != null && c.root.GetType().Name.Contains("<" + method + ">")))).ToList()) Finish(c);
-        }
-
         internal static void StopAllCoroutines(MonoBehaviour owner)
         {
             foreach (var c in coroutines.Where(c => c.owner == owner).ToList()) Finish(c);
@@ -370,7 +361,6 @@ namespace UnityEngine
             {
                 case null: return co.resumeFrame <= Time.frameCount;
                 case WaitForSeconds _: return Time.time + 1e-5f >= co.resumeAt;
-                case WaitForSecondsRealtime _: return Time.unscaledTime + 1e-5f >= co.resumeAt;
                 case CustomYieldInstruction c: return !c.keepWaiting;
                 case Coroutine c: return c.done;
                 case AsyncOperation op: return op.isDone;
@@ -394,32 +384,11 @@ namespace UnityEngine
                 co.wait = y;
                 co.resumeFrame = Time.frameCount + 1;
                 if (y is WaitForSeconds ws) co.resumeAt = Time.time + ws.seconds;
-                if (y is WaitForSecondsRealtime wr) co.resumeAt = Time.unscaledTime + wr.waitTime;
-                if (y is WaitForFixedUpdate) co.wait = null;
                 return;
             }
             Finish(co);
         }
 
-        // ---------------------------------------------------------------- invoke
-
-        sealed class InvokeEntry { public MonoBehaviour owner; public string name; public float at, repeat; }
-
-        internal static void AddInvoke(MonoBehaviour owner, string name, float time, float repeat) =>
-            invokes.Add(new InvokeEntry { owner = owner, name = name, at = Time.time + time, repeat = repeat });
-        internal static void CancelInvoke(MonoBehaviour owner, string name) => invokes.RemoveAll(i => i.owner == owner && (name == null || i.name == name));
-        internal static bool IsInvoking(MonoBehaviour owner, string name) => invokes.Any(i => i.owner == owner && i.name == name);
-
-        static void RunInvokes()
-        {
-            foreach (var i in invokes.ToList())
-            {
-                if (i.owner.destroyed) { invokes.Remove(i); continue; }
-                if (i.at > Time.time + 1e-5f || !i.owner.isActiveAndEnabled) continue;
-                if (i.repeat > 0) i.at += i.repeat; else invokes.Remove(i);
-                Send(i.owner, i.name);
-            }
-        }
     }
 
     // ---------------------------------------------------------------- yield instructions
@@ -443,7 +412,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public abstract class CustomYieldInstruction : IEnumerator
     {
@@ -458,22 +426,9 @@ namespace UnityEngine
         public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
         public override bool keepWaiting => !predicate();
     }
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => predicate();
-    }
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        public float waitTime;
-        public WaitForSecondsRealtime(float time) { waitTime = time; }
-        public override bool keepWaiting => true;
-    }
 
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
-        public float progress => isDone ? 1f : 0f;
     }
 }

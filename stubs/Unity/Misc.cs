@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (no registry serves it): time, input, the log, the screen,
-// player prefs, layers, scene management and the inspector attributes.
+// layers, scene management, events and the inspector attributes.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,10 +14,6 @@ namespace UnityEngine
         public static float unscaledDeltaTime { get; private set; }
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float realtimeSinceStartup => unscaledTime;
-        public static float timeSinceLevelLoad => time;
-        public static float smoothDeltaTime => deltaTime;
         internal static void Advance(float dt)
         {
             frameCount++;
@@ -27,8 +23,6 @@ namespace UnityEngine
         internal static void Reset() { time = deltaTime = unscaledTime = unscaledDeltaTime = 0; timeScale = 1; frameCount = 0; }
     }
 
-    public enum KeyCode { None = 0, Space = 32, Return = 13, Escape = 27, Mouse0 = 323, Mouse1 = 324 }
-
     /// <summary>The player's input; the start sets it from typed commands (stand-in setters).</summary>
     public static class Input
     {
@@ -37,13 +31,7 @@ namespace UnityEngine
         public static Vector3 mousePosition { get; set; }
         public static bool GetMouseButton(int b) => held[b];
         public static bool GetMouseButtonDown(int b) => down[b];
-        public static bool GetMouseButtonUp(int b) => up[b];
         public static float GetAxis(string name) => axes.TryGetValue(name, out var v) ? v : 0f;
-        public static float GetAxisRaw(string name) => Math.Sign(GetAxis(name));
-        public static bool GetKey(KeyCode k) => false;
-        public static bool GetKeyDown(KeyCode k) => false;
-        public static bool anyKeyDown => down.Any(d => d);
-        public static int touchCount => 0;
 
         /// <summary>Stand-in: presses or releases a mouse button for the next frame.</summary>
         public static void SetMouseButton(int b, bool pressed)
@@ -58,20 +46,15 @@ namespace UnityEngine
         internal static void Reset() { EndFrame(); Array.Clear(held, 0, 3); axes.Clear(); mousePosition = Vector3.zero; }
     }
 
-    public enum LogType { Error, Assert, Warning, Log, Exception }
-
     public static class Debug
     {
         public static void Log(object message) => Engine.LogSink?.Invoke(Str(message));
         public static void Log(object message, Object context) => Log(message);
-        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
         public static void LogWarning(object message) => Engine.LogSink?.Invoke("Warning: " + Str(message));
         public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) { Engine.Errors.Add(Str(message)); Engine.LogSink?.Invoke("Error: " + Str(message)); }
         public static void LogError(object message, Object context) => LogError(message);
         public static void LogException(Exception e) => LogError(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
-        public static void DrawLine(Vector3 a, Vector3 b, Color c = default, float d = 0) { }
-        public static void DrawRay(Vector3 a, Vector3 b, Color c = default, float d = 0) { }
         static string Str(object m) => m == null ? "Null" : m is float f ? f.ToString(System.Globalization.CultureInfo.InvariantCulture) : m.ToString();
     }
 
@@ -79,44 +62,13 @@ namespace UnityEngine
     {
         public static Color color { get; set; }
         public static void DrawSphere(Vector3 center, float radius) { }
-        public static void DrawWireSphere(Vector3 center, float radius) { }
-        public static void DrawLine(Vector3 a, Vector3 b) { }
-        public static void DrawWireCube(Vector3 c, Vector3 s) { }
     }
-
-    public static class Application
-    {
-        public static string absoluteURL { get; set; } = "";
-        public static bool isPlaying => true;
-        public static bool isEditor => false;
-        public static int targetFrameRate { get; set; } = -1;
-        public static void OpenURL(string url) => Debug.Log("OpenURL: " + url);
-        public static void Quit() => Debug.Log("Application.Quit");
-    }
-
-    public enum FullScreenMode { ExclusiveFullScreen, FullScreenWindow, MaximizedWindow, Windowed }
 
     public static class Screen
     {
         public static int width { get; set; } = 1920;
         public static int height { get; set; } = 1080;
         public static bool fullScreen { get; set; }
-        public static FullScreenMode fullScreenMode { get => fullScreen ? FullScreenMode.FullScreenWindow : FullScreenMode.Windowed; set => fullScreen = value != FullScreenMode.Windowed; }
-    }
-
-    public static class PlayerPrefs
-    {
-        static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
-        public static void SetInt(string k, int v) => prefs[k] = v;
-        public static int GetInt(string k, int d = 0) => prefs.TryGetValue(k, out var v) && v is int i ? i : d;
-        public static void SetFloat(string k, float v) => prefs[k] = v;
-        public static float GetFloat(string k, float d = 0) => prefs.TryGetValue(k, out var v) && v is float f ? f : d;
-        public static void SetString(string k, string v) => prefs[k] = v;
-        public static string GetString(string k, string d = "") => prefs.TryGetValue(k, out var v) && v is string s ? s : d;
-        public static bool HasKey(string k) => prefs.ContainsKey(k);
-        public static void DeleteKey(string k) => prefs.Remove(k);
-        public static void DeleteAll() => prefs.Clear();
-        public static void Save() { }
     }
 
     [Serializable]
@@ -130,7 +82,6 @@ namespace UnityEngine
         /// <summary>Stand-in: a layer of the project's settings (the start declares them).</summary>
         public static void AddLayer(string name, int index) => layers[name] = index;
         public static int NameToLayer(string name) => layers.TryGetValue(name, out var i) ? i : -1;
-        public static string LayerToName(int layer) => layers.FirstOrDefault(p => p.Value == layer).Key ?? "";
         public static int GetMask(params string[] names)
         {
             int m = 0;
@@ -154,15 +105,6 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int a, int b) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class MultilineAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public class ExecuteAlways : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public class DisallowMultipleComponent : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public class CreateAssetMenuAttribute : Attribute { public string fileName, menuName; public int order; }
-    [AttributeUsage(AttributeTargets.Class)] public class AddComponentMenu : Attribute { public AddComponentMenu(string m) { } }
-    [AttributeUsage(AttributeTargets.Method)] public class ContextMenu : Attribute { public ContextMenu(string m) { } }
 }
 
 namespace UnityEngine.SceneManagement
@@ -175,15 +117,12 @@ namespace UnityEngine.SceneManagement
         internal Scene(SceneData d) { data = d; }
         public string name => data?.name;
         public int buildIndex => data?.buildIndex ?? -1;
-        public bool isLoaded => data != null && !data.unloaded;
         public bool IsValid() => data != null;
         public GameObject[] GetRootGameObjects() => data?.roots.ToArray() ?? new GameObject[0];
     }
 
     public static class SceneManager
     {
-        public static event Events.UnityAction<Scene, LoadSceneMode> sceneLoaded;
-        public static int sceneCountInBuildSettings => Engine.buildScenes.Count;
         public static Scene GetActiveScene() => new Scene(Engine.ActiveSceneData);
         public static void LoadScene(string name) => LoadScene(name, LoadSceneMode.Single);
         public static void LoadScene(string name, LoadSceneMode mode)
@@ -194,24 +133,19 @@ namespace UnityEngine.SceneManagement
         }
         public static void LoadScene(int index) => LoadScene(index, LoadSceneMode.Single);
         public static void LoadScene(int index, LoadSceneMode mode) => Engine.QueueLoad(index, mode);
-        internal static void RaiseLoaded(Scene s, LoadSceneMode m) => sceneLoaded?.Invoke(s, m);
     }
 }
 
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
-    public delegate void UnityAction<T0>(T0 a);
-    public delegate void UnityAction<T0, T1>(T0 a, T1 b);
 
     [Serializable]
     public class UnityEvent
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) => listeners.Add(call);
-        public void RemoveListener(UnityAction call) => listeners.Remove(call);
         public void RemoveAllListeners() => listeners.Clear();
-        public int ListenerCount => listeners.Count;
         public void Invoke()
         {
             foreach (var l in listeners.ToList())
@@ -221,29 +155,8 @@ namespace UnityEngine.Events
             }
         }
     }
-
-    [Serializable]
-    public class UnityEvent<T0>
-    {
-        readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
-        public void AddListener(UnityAction<T0> call) => listeners.Add(call);
-        public void RemoveListener(UnityAction<T0> call) => listeners.Remove(call);
-        public void RemoveAllListeners() => listeners.Clear();
-        public void Invoke(T0 a)
-        {
-            foreach (var l in listeners.ToList())
-            {
-                try { l(a); }
-                catch (Exception e) { Debug.LogException(e); }
-            }
-        }
-    }
 }
 
-namespace UnityEngine.Serialization
-{
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public class FormerlySerializedAsAttribute : Attribute { public FormerlySerializedAsAttribute(string n) { } }
-}
+namespace UnityEngine.Serialization { internal static class NamespaceHolder { } }
 namespace UnityEngine.SocialPlatforms.Impl { internal static class NamespaceHolder { } }
 namespace UnityEngine.Playables { internal static class NamespaceHolder { } }

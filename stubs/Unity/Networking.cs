@@ -16,12 +16,10 @@ namespace UnityEngine.Networking
     public class DownloadHandler
     {
         public string text { get; internal set; } = "";
-        public byte[] data => Encoding.UTF8.GetBytes(text);
     }
 
     public class UnityWebRequestAsyncOperation : AsyncOperation
     {
-        public UnityWebRequest webRequest { get; internal set; }
     }
 
     public class UnityWebRequest : IDisposable
@@ -36,7 +34,6 @@ namespace UnityEngine.Networking
         public Result result { get; private set; } = Result.InProgress;
         public string error { get; private set; }
         public long responseCode { get; private set; }
-        public bool isDone => result != Result.InProgress;
         [Obsolete] public bool isNetworkError => result == Result.ConnectionError;
         [Obsolete] public bool isHttpError => result == Result.ProtocolError;
         readonly System.Collections.Generic.Dictionary<string, string> headers = new System.Collections.Generic.Dictionary<string, string>();
@@ -45,7 +42,6 @@ namespace UnityEngine.Networking
         public UnityWebRequest(string url, string method) { this.url = url; this.method = method; }
         public static UnityWebRequest Get(string url) => new UnityWebRequest(url, "GET");
         public static UnityWebRequest Put(string url, string data) => new UnityWebRequest(url, "PUT") { body = Encoding.UTF8.GetBytes(data ?? "") };
-        public static UnityWebRequest Put(string url, byte[] data) => new UnityWebRequest(url, "PUT") { body = data };
         public void SetRequestHeader(string name, string value) => headers[name] = value;
 
         public UnityWebRequestAsyncOperation SendWebRequest()
@@ -71,7 +67,7 @@ namespace UnityEngine.Networking
                 result = Result.ConnectionError;
                 error = "Cannot connect to destination host";
             }
-            return new UnityWebRequestAsyncOperation { webRequest = this, isDone = true };
+            return new UnityWebRequestAsyncOperation { isDone = true };
         }
 
         public void Dispose() { }

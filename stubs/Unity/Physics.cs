@@ -9,15 +9,12 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public bool isKinematic;
-        public float gravityScale = 1f;
-        public Vector2 velocity;
     }
 
     public abstract class Collider2D : Behaviour
     {
         public bool isTrigger;
         public Vector2 offset;
-        public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
 
         /// <summary>The shape in world space: a polygon, or a circle when radius is set.</summary>
         internal abstract Vector2[] WorldPolygon(out Vector2 center, out float radius);
@@ -46,12 +43,11 @@ namespace UnityEngine
 
         public bool IsTouching(Collider2D other) => other != null && Active && other.Active && Geometry.Overlap(this, other);
 
-        public float Distance(Vector2 from, Vector2 dir, float max, out Vector2 point) => Geometry.RayHit(this, from, dir, max, out point);
     }
 
     public class BoxCollider2D : Collider2D
     {
-        public Vector2 size = Vector2.one;
+        public Vector2 size = new Vector2(1, 1);
         internal override Vector2[] WorldPolygon(out Vector2 center, out float radius)
         {
             radius = 0;
@@ -92,19 +88,16 @@ namespace UnityEngine
         public Vector2 point { get; internal set; }
         public float distance { get; internal set; }
         public Transform transform => collider != null ? collider.transform : null;
-        public Rigidbody2D rigidbody => collider != null ? collider.attachedRigidbody : null;
         public static implicit operator bool(RaycastHit2D h) => h.collider != null;
     }
 
     public static class Physics2D
     {
         public const int DefaultRaycastLayers = ~(1 << 2);
-        public const int AllLayers = -1;
-        public static bool queriesHitTriggers = true;
         static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
 
         static IEnumerable<Collider2D> All(int mask) =>
-            Engine.AllSceneObjects<Collider2D>(false).Where(c => c.Active && (mask & (1 << c.gameObject.layer)) != 0 && (queriesHitTriggers || !c.isTrigger));
+            Engine.AllSceneObjects<Collider2D>(false).Where(c => c.Active && (mask & (1 << c.gameObject.layer)) != 0);
 
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) => Raycast(origin, direction, float.PositiveInfinity, DefaultRaycastLayers);
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) => Raycast(origin, direction, distance, DefaultRaycastLayers);
@@ -123,7 +116,6 @@ namespace UnityEngine
         }
 
         public static Collider2D OverlapPoint(Vector2 point, int layerMask = DefaultRaycastLayers) => All(layerMask).FirstOrDefault(c => c.OverlapPoint(point));
-        public static Collider2D[] OverlapPointAll(Vector2 point, int layerMask = DefaultRaycastLayers) => All(layerMask).Where(c => c.OverlapPoint(point)).ToArray();
 
         internal static void Reset() => contacts.Clear();
 

@@ -8,16 +8,12 @@ using UnityEngine.UI;
 
 namespace TMPro
 {
-    public enum TextAlignmentOptions { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight, Midline, Justified }
-    public enum FontStyles { Normal = 0, Bold = 1, Italic = 2, Underline = 4, UpperCase = 16 }
     [Flags] public enum TMP_VertexDataUpdateFlags { None = 0, Vertices = 1, Uv0 = 2, Uv2 = 4, Uv4 = 8, Colors32 = 16, All = 255 }
-
-    public class TMP_FontAsset : ScriptableObject { }
 
     public struct TMP_CharacterInfo
     {
         public char character;
-        public int index, vertexIndex, materialReferenceIndex, lineNumber;
+        public int index, vertexIndex, materialReferenceIndex;
         public bool isVisible;
         public Color32 color;
     }
@@ -25,31 +21,23 @@ namespace TMPro
     public struct TMP_MeshInfo
     {
         public Color32[] colors32;
-        public Vector3[] vertices;
-        public int vertexCount;
     }
 
     public class TMP_TextInfo
     {
-        public int characterCount, lineCount, wordCount, spaceCount;
+        public int characterCount;
         public TMP_CharacterInfo[] characterInfo = new TMP_CharacterInfo[0];
-        public TMP_MeshInfo[] meshInfo = { new TMP_MeshInfo { colors32 = new Color32[0], vertices = new Vector3[0] } };
+        public TMP_MeshInfo[] meshInfo = { new TMP_MeshInfo { colors32 = new Color32[0] } };
     }
 
     public class TMP_Text : MaskableGraphic
     {
         [SerializeField] protected string m_text = "";
         public float fontSize = 36;
-        public FontStyles fontStyle;
-        public TextAlignmentOptions alignment;
-        public bool richText = true, enableAutoSizing, enableWordWrapping = true;
-        public int maxVisibleCharacters = 99999;
-        public float characterSpacing;
-        public TMP_FontAsset font;
+        public bool richText = true;
         [NonSerialized] TMP_TextInfo info;
 
         public virtual string text { get => m_text; set { m_text = value ?? ""; info = null; } }
-        public void SetText(string t) => text = t;
         public float alpha { get => color.a; set => color.a = value; }
         public TMP_TextInfo textInfo { get { if (info == null) ForceMeshUpdate(); return info; } }
 
@@ -60,23 +48,19 @@ namespace TMPro
         {
             string shown = GetParsedText();
             var i = new TMP_TextInfo { characterCount = shown.Length, characterInfo = new TMP_CharacterInfo[shown.Length] };
-            int vertex = 0, line = 0;
+            int vertex = 0;
             for (int k = 0; k < shown.Length; k++)
             {
                 bool visible = !char.IsWhiteSpace(shown[k]);
-                i.characterInfo[k] = new TMP_CharacterInfo { character = shown[k], index = k, vertexIndex = visible ? vertex : 0, isVisible = visible, color = color, lineNumber = line };
+                i.characterInfo[k] = new TMP_CharacterInfo { character = shown[k], index = k, vertexIndex = visible ? vertex : 0, isVisible = visible, color = color };
                 if (visible) vertex += 4;
-                if (shown[k] == '\n') line++;
             }
-            i.lineCount = line + 1;
-            i.wordCount = shown.Split(new[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries).Length;
             var colors = new Color32[vertex];
             for (int k = 0; k < vertex; k++) colors[k] = color;
-            i.meshInfo = new[] { new TMP_MeshInfo { colors32 = colors, vertices = new Vector3[vertex], vertexCount = vertex } };
+            i.meshInfo = new[] { new TMP_MeshInfo { colors32 = colors } };
             info = i;
         }
         public void UpdateVertexData(TMP_VertexDataUpdateFlags flags) { }
-        public void UpdateVertexData() { }
 
         /// <summary>Size of the shown text at a fixed advance per character and line.</summary>
         public Vector2 GetPreferredValues()
@@ -86,8 +70,6 @@ namespace TMPro
             foreach (var l in lines) widest = Math.Max(widest, l.Length);
             return new Vector2(widest * fontSize * 0.5f, lines.Length * fontSize * 1.2f);
         }
-        public float preferredWidth => GetPreferredValues().x;
-        public float preferredHeight => GetPreferredValues().y;
         public override string ToString() => m_text;
     }
 

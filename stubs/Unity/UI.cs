@@ -10,26 +10,14 @@ namespace UnityEngine
 {
     public class RectTransform : Transform
     {
-        public enum Axis { Horizontal, Vertical }
         public Vector2 sizeDelta = new Vector2(100, 100);
-        public Vector2 anchorMin = new Vector2(0.5f, 0.5f), anchorMax = new Vector2(0.5f, 0.5f), pivot = new Vector2(0.5f, 0.5f);
         public Vector2 anchoredPosition { get => localPos; set => localPos = new Vector3(value.x, value.y, localPos.z); }
-        public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
-        public void SetSizeWithCurrentAnchors(Axis axis, float size) { if (axis == Axis.Horizontal) sizeDelta.x = size; else sizeDelta.y = size; }
-        public void ForceUpdateRectTransforms() { }
-        internal void CopyRect(RectTransform o) { sizeDelta = o.sizeDelta; anchorMin = o.anchorMin; anchorMax = o.anchorMax; pivot = o.pivot; }
+        internal void CopyRect(RectTransform o) { sizeDelta = o.sizeDelta; }
         internal override void CopyFrom(Transform old) { base.CopyFrom(old); if (old is RectTransform r) CopyRect(r); }
     }
 
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
-
     [RequireComponent(typeof(RectTransform))]
-    public class Canvas : Behaviour
-    {
-        public RenderMode renderMode = RenderMode.WorldSpace;
-        public Camera worldCamera;
-        public int sortingOrder;
-    }
+    public class Canvas : Behaviour { }
 
     [RequireComponent(typeof(RectTransform))]
     public class CanvasGroup : Behaviour
@@ -41,37 +29,25 @@ namespace UnityEngine
 
 namespace UnityEngine.EventSystems
 {
-    public enum PointerEventDataButton { Left, Right, Middle }
-
     public interface IEventSystemHandler { }
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData e); }
     public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData e); }
     public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData e); }
-    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData e); }
-    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData e); }
     public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData e); }
     public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData e); }
     public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData e); }
 
-    public class BaseEventData { public bool used; public void Use() => used = true; }
+    public struct RaycastResult { public GameObject gameObject; }
 
-    public struct RaycastResult { public GameObject gameObject; public Vector3 worldPosition; }
-
-    public class PointerEventData : BaseEventData
+    public class PointerEventData
     {
-        public enum InputButton { Left, Right, Middle }
         public Vector2 position, delta, pressPosition;
-        public InputButton button;
-        public int pointerId = -1, clickCount;
-        public GameObject pointerPress, pointerDrag, pointerEnter;
-        public RaycastResult pointerCurrentRaycast, pointerPressRaycast;
+        public GameObject pointerPress, pointerDrag;
+        public RaycastResult pointerCurrentRaycast;
         public bool dragging;
     }
 
-    public class UIBehaviour : MonoBehaviour
-    {
-        public bool IsActive() => isActiveAndEnabled;
-    }
+    public class UIBehaviour : MonoBehaviour { }
 
     /// <summary>
     /// Sends pointer events to handlers. The start says which object the pointer is on (stand-in),
@@ -80,17 +56,14 @@ namespace UnityEngine.EventSystems
     public class EventSystem : UIBehaviour
     {
         public static EventSystem current { get; set; }
-        public GameObject currentSelectedGameObject { get; private set; }
         static GameObject pointerTarget;
         static readonly List<Action> pending = new List<Action>();
 
         internal override void EngineEnable() { current = this; }
         internal override void EngineDisable() { if (current == this) current = null; }
-        public void SetSelectedGameObject(GameObject go) => currentSelectedGameObject = go;
 
         /// <summary>True while the pointer is on an object of a UI canvas.</summary>
         public bool IsPointerOverGameObject() => pointerTarget != null && pointerTarget.transform is RectTransform;
-        public bool IsPointerOverGameObject(int id) => IsPointerOverGameObject();
 
         /// <summary>Stand-in: the object under the pointer, or null for empty space.</summary>
         public static void SetPointerTarget(GameObject go) => pointerTarget = go;
@@ -143,10 +116,6 @@ namespace UnityEngine.EventSystems
             return any;
         }
     }
-
-    public class BaseRaycaster : UIBehaviour { }
-    public class PhysicsRaycaster : BaseRaycaster { }
-    public class Physics2DRaycaster : BaseRaycaster { }
 }
 
 namespace UnityEngine.UI
@@ -155,33 +124,21 @@ namespace UnityEngine.UI
     public class Graphic : UIBehaviour
     {
         public Color color = Color.white;
-        public bool raycastTarget = true;
-        public Material material;
         public RectTransform rectTransform => (RectTransform)transform;
-        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { color.a = alpha; }
-        public void SetAllDirty() { }
     }
 
-    public class MaskableGraphic : Graphic { public bool maskable = true; }
+    public class MaskableGraphic : Graphic { }
 
     public class Image : MaskableGraphic
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
-        public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
         public Sprite sprite;
-        public Sprite overrideSprite { get => sprite; set => sprite = value; }
-        public Type type;
-        public FillMethod fillMethod = FillMethod.Radial360;
         public float fillAmount = 1f;
         public int fillOrigin;
-        public bool fillClockwise = true, preserveAspect;
-        public void SetNativeSize() { }
     }
 
     public class Text : MaskableGraphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 
     public class Selectable : UIBehaviour
@@ -189,8 +146,6 @@ namespace UnityEngine.UI
         public bool interactable = true;
         public Graphic targetGraphic;
         public Image image { get => targetGraphic as Image ?? GetComponent<Image>(); set => targetGraphic = value; }
-        public bool IsInteractable() => interactable;
-        public void Select() => EventSystem.current?.SetSelectedGameObject(gameObject);
     }
 
     public class Button : Selectable, IPointerClickHandler
@@ -205,19 +160,8 @@ namespace UnityEngine.UI
     }
 
     [RequireComponent(typeof(RectTransform))]
-    public class ScrollRect : UIBehaviour
-    {
-        public RectTransform content, viewport;
-        public float verticalNormalizedPosition = 1f, horizontalNormalizedPosition;
-        public bool vertical = true, horizontal;
-    }
+    public class ScrollRect : UIBehaviour { }
 
     [RequireComponent(typeof(RectTransform))]
-    public class LayoutGroup : UIBehaviour { public float spacing; }
-    public class HorizontalOrVerticalLayoutGroup : LayoutGroup { }
-    public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
-    public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
-    public class GridLayoutGroup : LayoutGroup { }
-    public class ContentSizeFitter : UIBehaviour { }
-    public static class LayoutRebuilder { public static void ForceRebuildLayoutImmediate(RectTransform r) { } }
+    public class VerticalLayoutGroup : UIBehaviour { }
 }
