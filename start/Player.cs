@@ -128,12 +128,9 @@ A path is an object's name, or names of an object and its children joined with '
 
     static System.Collections.Generic.IEnumerable<GameObject> AllObjects()
     {
-        foreach (var root in UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects().Concat(DontDestroyRoots()))
+        foreach (var root in UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects())
             foreach (var t in Descend(root.transform)) yield return t.gameObject;
     }
-
-    static System.Collections.Generic.IEnumerable<GameObject> DontDestroyRoots() =>
-        UnityEngine.Object.FindObjectsOfType<GameObject>(true).Where(g => g.transform.parent == null && g.scene.name == "DontDestroyOnLoad");
 
     static System.Collections.Generic.IEnumerable<Transform> Descend(Transform t)
     {
@@ -252,7 +249,7 @@ A path is an object's name, or names of an object and its children joined with '
     public static string Tree(GameObject root = null)
     {
         var sb = new StringBuilder();
-        var roots = root != null ? new[] { root } : UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects().Concat(DontDestroyRoots()).ToArray();
+        var roots = root != null ? new[] { root } : UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects();
         foreach (var r in roots) Print(r.transform, 0, sb);
         return sb.ToString();
     }
