@@ -361,7 +361,6 @@ namespace UnityEngine
             {
                 case null: return co.resumeFrame <= Time.frameCount;
                 case WaitForSeconds _: return Time.time + 1e-5f >= co.resumeAt;
-                case CustomYieldInstruction c: return !c.keepWaiting;
                 case Coroutine c: return c.done;
                 case AsyncOperation op: return op.isDone;
                 default: return true;
@@ -380,7 +379,7 @@ namespace UnityEngine
                 if (co.done) return;
                 if (!more) { co.stack.Pop(); continue; }
                 var y = top.Current;
-                if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { co.stack.Push(nested); continue; }
+                if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
                 co.wait = y;
                 co.resumeFrame = Time.frameCount + 1;
                 if (y is WaitForSeconds ws) co.resumeAt = Time.time + ws.seconds;
@@ -413,19 +412,6 @@ namespace UnityEngine
     }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current => null;
-        public bool MoveNext() => keepWaiting;
-        public void Reset() { }
-    }
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => !predicate();
-    }
 
     public class AsyncOperation : YieldInstruction
     {
