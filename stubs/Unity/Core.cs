@@ -94,12 +94,6 @@ namespace UnityEngine
             else if (before && !after) Engine.Deactivate(this);
         }
 
-        internal void MoveToScene(SceneData s)
-        {
-            sceneData?.roots.Remove(this);
-            s.roots.Add(this);
-            SetSceneRecursive(s);
-        }
         internal void SetSceneRecursive(SceneData s)
         {
             sceneData = s;
@@ -184,7 +178,6 @@ namespace UnityEngine
         internal virtual void EngineEnable() { }
         internal virtual void EngineDisable() { }
         internal virtual void EngineUpdate() { }
-        internal virtual void EngineDestroy() { }
     }
 
     public class Behaviour : Component
@@ -233,17 +226,15 @@ namespace UnityEngine
         }
 
         public Transform parent { get => parentRef; set => SetParent(value, true); }
-        public Transform root { get { var t = this; while (t.parentRef != null) t = t.parentRef; return t; } }
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
-        public void SetSiblingIndex(int i)
+        public void SetAsLastSibling()
         {
             if (parentRef == null) return;
             parentRef.children.Remove(this);
-            parentRef.children.Insert(Math.Clamp(i, 0, parentRef.children.Count), this);
+            parentRef.children.Add(this);
         }
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
 
         public Transform Find(string path)
         {
@@ -311,15 +302,12 @@ namespace UnityEngine
 
         public void Translate(Vector3 t) => Translate(t, Space.Self);
         public void Translate(Vector3 t, Space space) => position += space == Space.Self ? rotation * t : t;
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
         public void Rotate(Vector3 euler) => Rotate(euler, Space.Self);
         public void Rotate(Vector3 euler, Space space)
         {
             var q = Quaternion.Euler(euler);
             if (space == Space.Self) localRot = localRot * q; else rotation = q * rotation;
         }
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
-        public void Rotate(Vector3 axis, float angle, Space space = Space.Self) => Rotate(Quaternion.AngleAxis(angle, axis).eulerAngles, space);
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {
             var q = Quaternion.AngleAxis(angle, axis);

@@ -35,7 +35,7 @@ namespace UnityEngine
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<(Object obj, float at)> destroyQueue = new List<(Object, float)>();
         static readonly List<Behaviour> startQueue = new List<Behaviour>();
-        static (int index, LoadSceneMode mode)? pendingLoad;
+        static int? pendingLoad;
         internal static readonly List<(string name, Action build)> buildScenes = new List<(string, Action)>();
 
         /// <summary>Errors logged since the last Reset: what Unity's console shows in red.</summary>
@@ -70,10 +70,8 @@ namespace UnityEngine
         internal static IEnumerable<SceneData> SceneManager_All()
         {
             if (ActiveSceneData != null) yield return ActiveSceneData;
-            foreach (var s in additiveScenes) yield return s;
             yield return dontDestroyScene;
         }
-        internal static readonly List<SceneData> additiveScenes = new List<SceneData>();
 
         // ---------------------------------------------------------------- frames
 
@@ -95,7 +93,7 @@ namespace UnityEngine
             RunCoroutines(true);
             RunDestroys();
             Input.EndFrame();
-            if (pendingLoad is var p && p != null) { pendingLoad = null; DoLoad(p.Value.index, p.Value.mode); }
+            if (pendingLoad is int p) { pendingLoad = null; DoLoad(p); }
         }
 
         /// <summary>Runs frames for the given simulated seconds.</summary>
@@ -226,31 +224,27 @@ namespace UnityEngine
 
         // ---------------------------------------------------------------- scenes
 
-        internal static void QueueLoad(int index, LoadSceneMode mode) => pendingLoad = (index, mode);
+        internal static void QueueLoad(int index) => pendingLoad = index;
 
         /// <summary>Loads a scene of the build now, as at the end of a frame.</summary>
-        public static void LoadNow(string name) => DoLoad(buildScenes.FindIndex(s => s.name == name), LoadSceneMode.Single);
+        public static void LoadNow(string name) => DoLoad(buildScenes.FindIndex(s => s.name == name));
 
-        static void DoLoad(int index, LoadSceneMode mode)
+        static void DoLoad(int index)
         {
             if (index < 0 || index >= buildScenes.Count)
             {
                 Debug.LogError("Scene with build index " + index + " couldn't be loaded because it has not been added to the build settings");
                 return;
             }
-            if (mode == LoadSceneMode.Single)
+            if (ActiveSceneData != null)
             {
-                foreach (var s in new[] { ActiveSceneData }.Concat(additiveScenes).Where(s => s != null).ToList())
-                {
-                    foreach (var r in s.roots.ToList()) DestroyNow(r, true);
-                    s.unloaded = true;
-                }
-                additiveScenes.Clear();
+                foreach (var r in ActiveSceneData.roots.ToList()) DestroyNow(r, true);
+                ActiveSceneData.unloaded = true;
                 coroutines.RemoveAll(c => c.owner.destroyed);
                 DG.Tweening.DOTween.KillDead();
             }
             var scene = new SceneData { name = buildScenes[index].name, buildIndex = index };
-            if (mode == LoadSceneMode.Single) ActiveSceneData = scene; else additiveScenes.Add(scene);
+            ActiveSceneData = scene;
             buildingScene = scene;
             deferDepth++;
             try { buildScenes[index].build(); }
@@ -297,7 +291,6 @@ namespace UnityEngine
                     foreach (var c in t.go.components.ToList())
                     {
                         if (sendMessages && c is Behaviour b && b.awoken) Send(b, "OnDestroy");
-                        c.EngineDestroy();
                         c.destroyed = true;
                         components.Remove(c);
                     }
@@ -310,7 +303,6 @@ namespace UnityEngine
             else if (o is Component c && !(c is Transform))
             {
                 if (c is Behaviour b) { if (sendMessages) SendDisable(b); if (sendMessages && b.awoken) Send(b, "OnDestroy"); }
-                c.EngineDestroy();
                 c.destroyed = true;
                 c.go.components.Remove(c);
                 components.Remove(c);
@@ -329,7 +321,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            var co = new Coroutine { owner = owner, root = routine };
+            var co = new Coroutine { owner = owner };
             co.stack.Push(routine);
             coroutines.Add(co);
             Step(co);
@@ -397,7 +389,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal IEnumerator root;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object wait;
         internal float resumeAt;

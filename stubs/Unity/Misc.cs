@@ -109,7 +109,7 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
 
     public struct Scene
     {
@@ -129,10 +129,8 @@ namespace UnityEngine.SceneManagement
         {
             int i = Engine.buildScenes.FindIndex(s => s.name == name);
             if (i < 0) { Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings"); return; }
-            Engine.QueueLoad(i, mode);
+            Engine.QueueLoad(i);
         }
-        public static void LoadScene(int index) => LoadScene(index, LoadSceneMode.Single);
-        public static void LoadScene(int index, LoadSceneMode mode) => Engine.QueueLoad(index, mode);
     }
 }
 
