@@ -161,6 +161,41 @@ public class KitchenTests
         Assert.Empty(Engine.Errors);
     }
 
+    [Theory]
+    [InlineData("Tancar preguntes", "Preguntes")]
+    [InlineData("Recàrrega gratis")]
+    public void QuestionsOpenAgainAfterLeavingThemWithNothingOrdered(params string[] way)
+    {
+        StartRound();
+        foreach (var button in way) Press(button);
+        Engine.Run(1);
+        Assert.Equal(Support.Find("Preguntes amagades").transform.position, Support.Find("Panell preguntes").transform.position);
+
+        Press("Obrir preguntes");
+        Engine.Run(1);
+
+        Assert.Equal(Support.Find("Preguntes visibles").transform.position, Support.Find("Panell preguntes").transform.position);
+        Assert.True(Support.Find("PreguntaType1/Opcio 1").activeInHierarchy);
+    }
+
+    [Fact]
+    public void ServedTicketTakesNoSecondMealWhileItSlidesOut()
+    {
+        StartRound();
+        Press("Recàrrega gratis");
+        var ticket = Object.FindObjectsOfType<Ticket>()[0];
+        var first = Make(ticket.meal.sprite.name, "Plat 1");
+        var second = Make(ticket.meal.sprite.name, "Plat 2");
+
+        Player.Drag(first, ticket.gameObject);
+        Player.Drag(second, ticket.gameObject);
+        Engine.Run(2);
+
+        Assert.Equal("1", Support.Text("Puntuacio/correctsNumTMP"));
+        Assert.True(second);
+        Assert.Equal("Plat 2", second.transform.parent.name);
+    }
+
     [Fact]
     public void MealServedToATicketThatWantsItAndToOneThatWantsAnother()
     {
@@ -205,6 +240,23 @@ public class KitchenTests
         Engine.Run(0.5f);
         Assert.True(tomato.IsCutted());
         Assert.Equal("Tomàquet tallat", Sprite("Taula 1/imageSpr"));
+    }
+
+    [Fact]
+    public void UncutTomatoTakenOffItsBoardIsRefusedByThePlate()
+    {
+        StartRound();
+        Press("Recàrrega gratis");
+        Drag("Plats nets", "Plat 1");
+        Drag("Caixa Tomàquet", "Taula 1");
+        var tomato = Support.Find("Taula 1/Tomàquet(Clone)");
+        Player.Click(tomato);
+
+        Player.Drag(tomato, Support.Find("Plat 1"));
+        Engine.Run(1);
+
+        Assert.Null(Support.Find("Plat 1").GetComponentInChildren<MealStatus>());
+        Assert.Empty(Support.Find("Plat 1").GetComponent<Dish>().listMealOnDish);
     }
 
     [Fact]

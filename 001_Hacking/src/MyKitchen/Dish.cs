@@ -149,7 +149,7 @@ namespace MyKitchen
                 if (meal.CanBeCooked() && meal.IsCrudeMeal())
                     return;
 
-                if (meal.CanBeCutted())
+                if (!meal.CanBeCooked() && !meal.IsCutted())
                     return;
 
                 meal.AddDish(this);
@@ -184,7 +184,7 @@ namespace MyKitchen
                 if (meal.CanBeCooked() && meal.IsCrudeMeal())
                     return;
 
-                if (meal.CanBeCutted())
+                if (!meal.CanBeCooked() && !meal.IsCutted())
                     return;
 
                 meal.RemoveDish(this);

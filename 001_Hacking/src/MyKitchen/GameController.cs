@@ -209,13 +209,12 @@ namespace MyKitchen
 
             // One question per meal type on order. With none, the question panel is skipped and
             // play resumes.
-            numOfQuestions = OrderTab.typesToOrder.Count;
-
-            if (numOfQuestions <= 0)
+            if (OrderTab.typesToOrder.Count <= 0)
             {
                 ReturnToGame();
                 return;
             }
+            numOfQuestions = OrderTab.typesToOrder.Count;
 
             pregType1.gameObject.SetActive(true);
             mealsToOrderPanel.SetActive(false);
@@ -469,6 +468,7 @@ namespace MyKitchen
             orderTab.UpdateRemainingMeal(MealStatus.TypeMeal.None, _quantitat);
             orderPanel.transform.DOMove(hidePosPregunta.position, 0.5f);
             ResumeTimer();
+            openOrderBtn.interactable = true;
 
             canShowPuntuation = true;
         }

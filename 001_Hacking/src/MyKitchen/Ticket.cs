@@ -117,6 +117,7 @@ namespace MyKitchen
         public void EndMeal(MealStatus _meal)
         {
             bool success = false;
+            EndTicketTimer();
 
             // Compares sprite references, so a match needs the very same Sprite asset.
             if (_meal.image.sprite == this.meal.sprite)
