@@ -24,7 +24,7 @@ public static class MainScene
     public static void Build()
     {
         var cam = Camera(size: 50);
-        cam.gameObject.Add<RTS_Camera>(c => c.zoomLimits = new Vector2(20, 80));
+        cam.gameObject.Add<RTS_Camera>(c => c.zoomLimits = new Vector2(20, 60));
         EventSystem();
         Go("ScenesController").Add<ScenesController>();
         Go("ApiController").Add<ApiController>();

@@ -36,6 +36,14 @@ public class CityTests
         Input.SetMouseButton(1, false);
         Assert.InRange(cam.transform.position.x, 46f, 46.6f);
 
+        Input.SetAxis("Mouse ScrollWheel", -10);
+        Engine.Frame();
+        Input.SetAxis("Mouse ScrollWheel", 0);
+        Engine.Frame();
+        var zoomedOut = cam.transform.position;
+        Engine.Frame();
+        Assert.Equal(zoomedOut, cam.transform.position);
+
         Player.Click(Support.Find("Casa"));
         var before = cam.transform.position;
         Input.SetAxis("Vertical", 1);
@@ -159,6 +167,25 @@ public class CityTests
         Assert.Contains(Support.ServerLog, l => l.StartsWith("grade of Pau: 0.6666") && l.EndsWith("(state 2)"));
         Assert.Contains(Support.ServerLog, l => l.Contains("\"games\":[\"200\""));
         Assert.False(StageValues.played_Futbol);
+    }
+
+    [Fact]
+    public void BuildingBuiltJustBeforeAGameIsLaunchedIsSavedAndBackHome()
+    {
+        Support.ToMap("Anna");
+
+        Player.Click(Support.Find("Apartaments"));
+        Player.Press(Support.Find("Quadre Edifici/Construir"));
+        Player.Click(Support.Find("Futbol"));
+        Player.Press(Support.Find("Quadre MiniJoc 11/Fase 1/Desbloquejada/Jugar"));
+        Engine.Run(3);
+        Assert.Equal("Futbol Scene", SceneManager.GetActiveScene().name);
+        ScenesController.ReturnToMain();
+        Engine.RunUntil(() => SceneManager.GetActiveScene().name == "MainScene", 10);
+        Engine.Run(2);
+
+        Assert.Equal(3, B("Apartaments").actualState);
+        Assert.Equal("70", Support.Text("HUD/Maons"));
     }
 
     [Fact]

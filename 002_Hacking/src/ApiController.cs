@@ -32,13 +32,21 @@ public class ApiController : MonoBehaviour
     public bool online;
 
     /// <summary>
-    /// Set in Awake, so it points at the last ApiController awakened.
+    /// Set in Awake. Only the first instance survives scene loads, and later copies are destroyed.
     /// </summary>
     public static ApiController Instance;
 
     private void Awake()
     {
-        Instance = this;
+        if (Instance == null)
+        {
+            Instance = this;
+            DontDestroyOnLoad(gameObject);
+        }
+        else
+        {
+            Destroy(gameObject);
+        }
     }
 
     //Abrir la ventana del tutorial

@@ -46,6 +46,14 @@ namespace UnityEngine
             Engine.DestroyNow(obj);
         }
 
+        public static void DontDestroyOnLoad(Object target)
+        {
+            var go = target is Component c ? c.gameObject : (GameObject)target;
+            go.sceneData?.roots.Remove(go);
+            Engine.dontDestroyScene.roots.Add(go);
+            go.SetSceneRecursive(Engine.dontDestroyScene);
+        }
+
         public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Clone(original, null);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Cloner.Clone(original, parent);
 
