@@ -47,6 +47,7 @@ public static class FutbolScene
         {
             var b = Button("Resposta " + (i + 1), panel.answerBtnsContainer, "", AnswerSpots[i].x, AnswerSpots[i].y);
             b.gameObject.Add<ButtonActions>(a => { a.backImg = Image("Fons", b.transform); a.ballPositionToMove = Go("Pilota", b.transform).transform; });
+            b.interactable = false;
         }
         var ball = Button("Pilota", canvas, null, 0, -3.5f);
         ball.interactable = false;

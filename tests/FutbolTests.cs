@@ -69,6 +69,21 @@ public class FutbolTests
     }
 
     [Fact]
+    public void AnswerPressedBeforeTheQuestionIsReadyTakesNoShot()
+    {
+        Support.ToMap("Pau");
+        Player.Click(Support.Find("Futbol"));
+        Player.Press(Support.Find("Quadre MiniJoc 11/Fase 1/Desbloquejada/Jugar"));
+        Engine.Run(1.2f);
+
+        Player.Press(AnswerButton(false));
+        Engine.Run(1.2f);
+
+        Assert.NotEqual("fallada", Support.Find("Marcador/Gol 1").GetComponent<Image>().sprite.name);
+        Assert.Equal(0, Puntuation.totalTiradas);
+    }
+
+    [Fact]
     public void AWrongAndARightAnswerTurnRedAndGreenAndTheKeeperDives()
     {
         Play("Pau", 1);
