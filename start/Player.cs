@@ -13,7 +13,7 @@ public static class Player
 {
     public const string Help = @"Commands:
   wait <seconds>              run the game for simulated seconds
-  press <path>                press a UI button (or any UI object with a pointer handler)
+  press <path>                press a UI button (or any UI object with a pointer handler); not one inactive or scaled to 0
   click <path>                left click a world object (a building, a crate, a ticket...)
   drag <path> onto <path>     drag one object onto another and let go
   drag <path> onto <path> for <seconds>   the same, moving slowly (e.g. to scrub)
@@ -21,7 +21,7 @@ public static class Player
   mouse <x> <y>               move the pointer to a screen point (pixels)
   button <0|1> <down|up>      press or release a mouse button where the pointer is
   texts                       print the texts on screen
-  tree [path]                 print the object tree (inactive objects in brackets)
+  tree [path]                 print the object tree (inactive objects in brackets, colours that are not white, {scale 0} on objects scaled to nothing)
   scene                       print the loaded scene
   help                        this list
   quit                        stop
@@ -150,7 +150,7 @@ A path is an object's name, or names of an object and its children joined with '
     public static void Press(GameObject go, TextWriter output = null)
     {
         if (go == null) return;
-        if (!EventSystem.Reachable(go)) { output?.WriteLine("not reachable (inactive or blocked): " + go.name); return; }
+        if (!EventSystem.Reachable(go) || Flat(go.transform.lossyScale)) { output?.WriteLine("not reachable (inactive, scaled to 0 or blocked): " + go.name); return; }
         EventSystem.SetPointerTarget(go);
         Input.mousePosition = ScreenPoint(go);
         EventSystem.Queue(() =>
@@ -257,16 +257,20 @@ A path is an object's name, or names of an object and its children joined with '
     static string Describe(Component c)
     {
         string name = c.GetType().Name;
-        if (c is UnityEngine.UI.Image i && i.sprite != null) return name + ": " + i.sprite.name;
-        if (c is SpriteRenderer r && r.sprite != null) return name + ": " + r.sprite.name;
+        if (c is UnityEngine.UI.Image i) return name + (i.sprite != null ? ": " + i.sprite.name : "") + Tint(i.color);
+        if (c is SpriteRenderer r) return name + (r.sprite != null ? ": " + r.sprite.name : "") + Tint(r.color);
         if (c is UnityEngine.UI.Button b && !b.interactable) return name + ": not interactable";
         return name;
     }
 
+    static string Tint(Color c) => c == Color.white ? "" : " " + c;
+
+    static bool Flat(Vector3 scale) => scale.x == 0 || scale.y == 0;
+
     static void Print(Transform t, int depth, StringBuilder sb)
     {
         var comps = t.GetComponents<Component>().Skip(1).Select(Describe);
-        string label = t.gameObject.activeSelf ? t.name : "[" + t.name + "]";
+        string label = (t.gameObject.activeSelf ? t.name : "[" + t.name + "]") + (Flat(t.localScale) ? " {scale 0}" : "");
         sb.Append(new string(' ', depth * 2)).Append(label);
         var list = string.Join(", ", comps);
         if (list.Length > 0) sb.Append("  (").Append(list).Append(")");

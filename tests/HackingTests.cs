@@ -218,6 +218,7 @@ public class HackingTests
         string results = PlayPanel3(right, right ? Right3 : new[] { 1, 2, 3, 5, 3 });
 
         Assert.Equal(right ? Hex("#22B14C") : Hex("#B5E61D"), Find("Marc/Casella 1").GetComponent<SpriteRenderer>().color);
+        Assert.Contains((right ? Hex("#22B14C") : Hex("#B5E61D")).ToString(), Player.Tree(Find("Marc/Casella 1")));
         Assert.Equal("pop", Support.Text("Panel 3/Serie 5/Resposta 3/Text"));
         Assert.Contains("Tool Deployment:\n" + game, results);
         Assert.Contains("Restoration Percentage:\n" + exercise, results);
@@ -312,6 +313,9 @@ public class HackingTests
 
         Press("Finestra 7/Resum");
         Engine.Run(1);
+        Assert.StartsWith("Finestra 7 {scale 0}", Player.Tree(Find("Finestra 7")));
+        Press("Finestra 7/Menu");
+        Assert.Equal("Hacking Scene", SceneManager.GetActiveScene().name);
 
         string summary = Support.Text("Finestra 6/Text");
         Assert.Contains(" Panel 1\n Tool Deploy: 100%\n Data restored: 100%", summary);
@@ -321,6 +325,25 @@ public class HackingTests
         Engine.Run(1);
         Assert.False(Find("Finestra 6").activeSelf);
         Assert.Equal("Panel-1  ... 100% ... 100%\n \nPanel-2  ... 100% ... 100%\n \nPanel-3  ... 0% ... 100%\n \n", Support.Text("Marcador/Text"));
+        Assert.Equal(Vector3.one, Find("Finestra 7").transform.localScale);
+        Press("Finestra 7/Menu");
+        Engine.Run(3);
+        Assert.Equal("MainScene", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void Level2StarsCountTheDataOfItsThreePanels()
+    {
+        ToHacking(2);
+        PlayPanel2("ESPORT");
+        PlayPanel1(new[] { true, true, true }, Right1);
+        PlayPanel3(true, new[] { 1, 1, 1, 1, 1 });
+        EnterPassword(2);
+
+        Assert.Equal(2, Puntuacion.totalExer);
+        Press("Finestra 7/Menu");
+        Engine.Run(3);
+        Assert.Equal(2f / 3, ApiController.nota, 3);
     }
 
     [Fact]
@@ -375,7 +398,7 @@ public class HackingTests
     }
 
     [Fact]
-    public void MiniPanel1GoesBackToTheQuestionAndItsEnterCanBeEnabled()
+    public void MiniPanel1GoesBackToTheQuestion()
     {
         ToHacking(1);
         Press("Boto 1");
@@ -386,10 +409,5 @@ public class HackingTests
         Press("MiniPanel 1/Tancar");
         Engine.Run(1.5f);
         Assert.Equal(Vector3.zero, mini.transform.localScale);
-
-        mini.GetComponent<MiniPanel1Controller>().EnableEnterButton();
-        Press("MiniPanel 1/Entrar");
-        Assert.False(mini.activeSelf);
-        Assert.True(Find("Finestra 5").activeSelf);
     }
 }

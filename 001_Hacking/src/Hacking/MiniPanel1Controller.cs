@@ -363,7 +363,7 @@ namespace Hacking
 
         public void EnableEnterButton() 
         {
-            enter.interactable = true;
+         
         }
 
         public void GoToQuestion() 

@@ -545,15 +545,13 @@ namespace Hacking
 
         private IEnumerator Close6()
         {
-            //Desactivar fondo
-            background.SetActive(false);
-
             //Dar efecto
             Utilidades.CrtCloseEffect(ventana6);
             yield return new WaitForSeconds(0.1f);
 
-            //Cerar todo
-            CloseAll();
+            //Volver a la ventana 7
+            ventana6.SetActive(false);
+            StartCoroutine(Start7());
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace Hacking
             float nota = FindObjectOfType<Exercises>().minigamesCount;
 
             totalGame = (pn1Game + pn2Game + pn3Game + pn5Game)/nota;
-            totalExer = (pn1Exer + pn2Exer + pn3Exer + pn5Exer)/nota/100*3;
+            totalExer = (pn1Exer + pn2Exer + pn3Exer + pn5Exer)*3/nota/100;
             InsertPoints(nota);
         }
 
