@@ -77,8 +77,7 @@ public class ApiController : MonoBehaviour
     }
 
     /// <summary>
-    /// connected is set before the request finishes, so CityController.GetData may run on the
-    /// previous dataApi.
+    /// connected is set before the request finishes.
     /// </summary>
     public Coroutine GetData()
     {

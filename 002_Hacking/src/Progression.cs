@@ -66,8 +66,16 @@ public class Progression
             // Progreso inicial de un jugador sin partida guardada
             cadenaDatosEfidicios = (string)log["matrix"] ?? "100000000003500000031016300100000000",
             futbol = games[0],
-            cocina0 = games[1], cocina1 = games[2], cocina2 = games[3], cocina3 = games[4], cocina4 = games[5], cocina5 = games[6],
-            hacking0 = games[7], hacking1 = games[8], hacking2 = games[9], hacking3 = games[10],
+            cocina0 = games[1],
+            cocina1 = games[2],
+            cocina2 = games[3],
+            cocina3 = games[4],
+            cocina4 = games[5],
+            cocina5 = games[6],
+            hacking0 = games[7],
+            hacking1 = games[8],
+            hacking2 = games[9],
+            hacking3 = games[10],
             miniGames = new List<MiniGamesObj>()
         };
         p.buildings = MyTools.Tools.StringADigitos(p.cadenaDatosEfidicios).Select(s => new BuildingObj { state = s }).ToList();

@@ -27,7 +27,16 @@ namespace Hacking
         void Awake() 
         {
             HackLevelConf.SetActualLevel(ScenesController.levelToLoad);
-            Puntuacion.pn1Game = Puntuacion.pn1Exer = Puntuacion.pn2Game = Puntuacion.pn2Exer = Puntuacion.pn3Game = Puntuacion.pn3Exer = Puntuacion.pn5Game = Puntuacion.pn5Exer = Puntuacion.superGame = Puntuacion.superExer = 0;
+            Puntuacion.pn1Game = 0;
+            Puntuacion.pn1Exer = 0;
+            Puntuacion.pn2Game = 0;
+            Puntuacion.pn2Exer = 0;
+            Puntuacion.pn3Game = 0;
+            Puntuacion.pn3Exer = 0;
+            Puntuacion.pn5Game = 0;
+            Puntuacion.pn5Exer = 0;
+            Puntuacion.superGame = 0;
+            Puntuacion.superExer = 0;
             GetComponent<Exercises>().Configure();
             InintSuperPreguntaText();
             SetPistas();

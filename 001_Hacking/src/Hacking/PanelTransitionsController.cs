@@ -401,7 +401,7 @@ namespace Hacking
         }
 
         /// <summary>
-        /// Método para mostrar la ventana 3/Info al cerrar un panel OK.
+        /// Método para mostrar la ventana 4/Info al cerrar un panel OK.
         /// </summary>
         public void StartPanel3()
         {

@@ -186,8 +186,8 @@ namespace MyKitchen
         {
             orderTab.CloseAlertPanel();
 
-            pregType1.gameObject.SetActive(true);
             pregType1.LoadData(numOfQuestions);
+            pregType1.gameObject.SetActive(true);
             mealsToOrderPanel.SetActive(false);
 
             PauseTimer();

@@ -39,9 +39,7 @@ namespace CartoonFX
 
         public bool IsValid()
         {
-            // One sprite per character of the sequence, and kerning for none or all of them.
-            return !string.IsNullOrEmpty(CharSequence) && CharSprites != null && CharSprites.Length == CharSequence.Length
-                && (CharKerningOffsets == null || CharKerningOffsets.Length == 0 || CharKerningOffsets.Length == CharSequence.Length);
+            return false;
         }
     }
 }
