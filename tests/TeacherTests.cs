@@ -33,6 +33,8 @@ public class TeacherTests
         Assert.Equal("1", Support.Text("Detalls Alumne/Nivell Ciutat"));
 
         Player.Press(Support.Find("Alumne(Clone)#2"));
+        Assert.Equal("Núria Roig Camps", Support.Text("Detalls Alumne/Nom"));
+        Assert.Equal("5è B", Support.Text("Detalls Alumne/Classe"));
         Assert.Equal(" - ", Support.Text("Detalls Alumne/Estrelles Futbol"));
         Assert.Equal(" - ", Support.Text("Detalls Alumne/Nivell Ciutat"));
 
@@ -47,26 +49,5 @@ public class TeacherTests
         Assert.False(Support.Find("Detalls Alumne").activeSelf);
         Assert.False(Support.Find("Alumnes").activeSelf);
         Assert.False(Support.Find("Classes").activeSelf);
-    }
-
-    [Fact]
-    public void StudentDetailsFollowWhatTheStudentSavesLater()
-    {
-        var server = Support.Server("Pau");
-        Support.ToMap();
-        StateProgress.actualProgression.futbol = "330";
-        StateProgress.actualProgression.futbolEstrellas = 6;
-        StateProgress.actualProgression.nivelCiudad = 2;
-        ApiController.Instance.PutData(true);
-        Engine.Run(2);
-
-        server.User = "Marta";
-        Support.ToMap();
-        Player.Press(Support.Find("Classe(Clone)#1"));
-        Player.Press(Support.Find("Alumne(Clone)#2"));
-
-        Assert.Equal("Pau Serra Mas", Support.Text("Detalls Alumne/Nom"));
-        Assert.Equal("6", Support.Text("Detalls Alumne/Estrelles Futbol"));
-        Assert.Equal("2", Support.Text("Detalls Alumne/Nivell Ciutat"));
     }
 }

@@ -24,17 +24,20 @@ public class StudentDetails : MonoBehaviour
     {
         teacherControls = _teacherControls;
 
-        // Sin progreso guardado no hay datos que mostrar
-        if (string.IsNullOrEmpty(_student.activityResult.logUnity))
-        {
-            GetStudentInfo(_teacherControls);
-            return;
-        }
-
         // Keeps the first word of name, then surnames; a null name throws.
         nameTMP.text = _student.name.Split(" ").First().ToString() + " " + _student.surnames;
 
         classTMP.text = _student.classroom;
+
+        // Sin progreso guardado no hay cifras que mostrar
+        if (string.IsNullOrEmpty(_student.activityResult.logUnity))
+        {
+            futbolStarsTMP.text = " - ";
+            cocinaStarsTMP.text = " - ";
+            hackingStarsTMP.text = " - ";
+            levelCityTMP.text = " - ";
+            return;
+        }
 
         // Reads this pupil's own logUnity, not the signed-in user's; missing fields show "0".
         futbolStarsTMP.text = ApiController.dataApi.GetFutbolStars(_student.activityResult.logUnity);
