@@ -56,18 +56,11 @@ static class Effects
         return go;
     }
 
-    /// <summary>The smoke of a scored shot: a puff with a fading light and the particle text of the goal.</summary>
+    /// <summary>The smoke of a shot's points: a puff with a fading light.</summary>
     public static GameObject Smoke(string name, Transform parent)
     {
         var go = Puff(name, parent);
         Go("Llum", go).Add<CFX_LightIntensityFade>(f => f.duration = 0.5f);
-        var text = Go("Text", go);
-        Particles(text, false, 1, 1, 0).playOnAwake = false;
-        var font = ScriptableObject.CreateInstance<CFXR_ParticleTextFontAsset>();
-        font.CharSequence = "GOL!";
-        font.CharSprites = new[] { Spr("G"), Spr("O"), Spr("L"), Spr("!") };
-        font.letterCase = CFXR_ParticleTextFontAsset.LetterCase.Upper;
-        text.Add<CFXR_ParticleText>(t => { t.font = font; t.text = "gol!"; t.color1 = Color.yellow; t.color2 = Color.red; });
         return go;
     }
 

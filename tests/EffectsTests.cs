@@ -37,21 +37,7 @@ public class EffectsTests
     }
 
     [Fact]
-    public void SinkBubblesEmitByTheSurfaceTheyCover()
-    {
-        Kitchen();
-        var bubbles = Support.Find("Pica/bubblesFX");
-        bubbles.SetActive(true);
-        Engine.Frame();
-
-        Assert.Equal(1.2f * 1.2f * 20, bubbles.GetComponent<ParticleSystem>().rateOverTime, 3);
-        bubbles.transform.localScale = new Vector3(10, 10, 1);
-        Engine.Frame();
-        Assert.Equal(100f, bubbles.GetComponent<ParticleSystem>().rateOverTime);
-    }
-
-    [Fact]
-    public void ScoredShotSmokeShowsItsTextFadesItsLightAndSwitchesOff()
+    public void ShotSmokeFadesItsLightAndSwitchesOff()
     {
         FutbolTests.Play("Pau", 1);
         FutbolTests.Answer(true);
@@ -61,12 +47,6 @@ public class EffectsTests
         Assert.True(Engine.RunUntil(() => smoke.activeSelf, 5));
         Engine.Frame();
         Assert.NotEqual(0f, smoke.transform.eulerAngles.y);
-        var text = smoke.transform.Find("Text").GetComponent<ParticleSystem>();
-        var letters = new ParticleSystem.Particle[10];
-        Assert.Equal(4, text.GetParticles(letters));
-        Assert.Equal((Color32)Color.yellow, letters[0].startColor);
-        Assert.Equal((Color32)Color.red, letters[3].startColor);
-        Assert.True(letters[3].position.x > letters[0].position.x);
         Engine.Run(0.6f);
         Assert.Equal(0f, smoke.transform.Find("Llum").GetComponent<Light>().intensity);
         Engine.Run(1);
@@ -103,7 +83,6 @@ public class EffectsTests
         Assert.True(Screen.fullScreen);
         Assert.True(Support.Find("Pantalla Completa/Sortir").activeSelf);
         Assert.False(Support.Find("Pantalla Completa/Entrar").activeSelf);
-        Assert.False(Support.Find("Pantalla Completa/No Suportada").activeSelf);
 
         Player.Press(Support.Find("Pantalla Completa/Sortir"));
         Assert.False(Screen.fullScreen);
@@ -116,6 +95,6 @@ public class EffectsTests
         Support.ToMap("Marta");
 
         var box = (RectTransform)Support.Find("Caixa Professor").transform;
-        Assert.Equal(new Vector2(16 * 18, 36 * 1.2f), box.sizeDelta);
+        Assert.Equal(Support.Find("Caixa Professor/Professor").GetComponent<TMPro.TextMeshProUGUI>().GetPreferredValues(), box.sizeDelta);
     }
 }

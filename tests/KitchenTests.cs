@@ -293,6 +293,7 @@ public class KitchenTests
 
         Assert.Equal("plats bruts 0", Sprite("Pica/image"));
         Assert.Equal("plats nets 4", Sprite("Plats nets/image"));
+        Assert.Equal(1.2f * 1.2f * 20, Support.Find("Pica/bubblesFX").GetComponent<ParticleSystem>().rateOverTime, 3);
         Assert.Empty(Engine.Errors);
     }
 
