@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -191,23 +192,18 @@ public class CityTests
     [Fact]
     public void TutorialButtonOpensThePageOfTheActivityState()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "handler-" + Guid.NewGuid());
-        Directory.CreateDirectory(dir);
-        string opened = Path.Combine(dir, "opened");
-        File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
-        File.SetUnixFileMode(Path.Combine(dir, "xdg-open"), UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
-        string path = Environment.GetEnvironmentVariable("PATH");
-        Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
-        try
-        {
-            Support.ToMap("Jordi");
-            Player.Press(Support.Find("Menu Inici"));
-            Engine.Run(1);
-            Player.Press(Support.Find("Menu/Tutorial"));
-            for (int i = 0; i < 50 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(100);
+        Support.Server("Jordi");
+        string root = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "stubs/open/xdg-open"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+        var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Start.dll")) { RedirectStandardInput = true, RedirectStandardOutput = true };
+        start.Environment["PATH"] = Path.Combine(root, "stubs/open") + ":" + Environment.GetEnvironmentVariable("PATH");
 
-            Assert.Equal("https://tutorial.example/state-1", File.ReadAllText(opened).Trim());
-        }
-        finally { Environment.SetEnvironmentVariable("PATH", path); }
+        using var game = Process.Start(start);
+        game.StandardInput.Write("wait 3\npress Menu Inici\nwait 1\npress Menu/Tutorial\nquit\n");
+        game.StandardInput.Close();
+        string output = game.StandardOutput.ReadToEnd();
+        game.WaitForExit();
+
+        Assert.Contains("xdg-open: https://tutorial.example/state-1", output);
     }
 }

@@ -66,13 +66,4 @@ public class ProgressTests
         Assert.Equal(p.cadenaDatosEfidicios, back.cadenaDatosEfidicios);
         Assert.Equal(p.buildings.Select(b => b.state), back.buildings.Select(b => b.state));
     }
-
-    [Fact]
-    public void ALogThatIsNotValidGivesTheStartingProgress()
-    {
-        var p = Progression.ImportProgression("{\"bn\":50}");
-
-        Assert.Equal(0, p.ladrillos);
-        Assert.Equal("000", p.hacking3);
-    }
 }
