@@ -104,7 +104,6 @@ public static class FutbolScene
         m.mirilla = Go("Punt de mira", root, 0, -1.2f);
         Art(m.mirilla);
         m.mirilla.Add<CircleCollider2D>(c => c.isTrigger = true);
-        m.mirilla.Add<Rigidbody2D>().isKinematic = true;
         m.limitTop = Go("Limit Dalt", root, 0, 3).transform;
         m.limitDown = Go("Limit Baix", root, 0, -1.2f).transform;
         m.limitLeft = Go("Limit Esquerra", root, -4, 0).transform;

@@ -237,9 +237,6 @@ A path is an object's name, or names of an object and its children joined with '
             var tmp = go.GetComponent<TMP_Text>();
             if (tmp != null && tmp.enabled && tmp.GetParsedText().Trim().Length > 0)
                 sb.AppendLine(PathOf(go) + ": " + tmp.GetParsedText().Replace("\n", " / "));
-            var txt = go.GetComponent<UnityEngine.UI.Text>();
-            if (txt != null && txt.enabled && txt.text.Trim().Length > 0)
-                sb.AppendLine(PathOf(go) + ": " + txt.text.Replace("\n", " / "));
         }
         return sb.ToString();
     }

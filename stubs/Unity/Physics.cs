@@ -6,11 +6,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Rigidbody2D : Component
-    {
-        public bool isKinematic;
-    }
-
     public abstract class Collider2D : Behaviour
     {
         public bool isTrigger;

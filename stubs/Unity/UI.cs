@@ -136,11 +136,6 @@ namespace UnityEngine.UI
         public int fillOrigin;
     }
 
-    public class Text : MaskableGraphic
-    {
-        public string text = "";
-    }
-
     public class Selectable : UIBehaviour
     {
         public bool interactable = true;
