@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
-    public enum Space { World, Self }
+    public enum Space { Self }
 
     public class Object
     {
@@ -33,7 +33,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
         public override bool Equals(object o) => o is Object other ? this == other : (o == null && IsNull(this));
         public override int GetHashCode() => instanceId;
-        public override string ToString() => name + " (" + GetType().FullName + ")";
 
         public static void Destroy(Object obj)
         {
@@ -78,7 +77,6 @@ namespace UnityEngine
         }
 
         public Transform transform => transformRef;
-        public GameObject gameObject => this;
         public bool activeSelf => activeSelfFlag;
         public bool activeInHierarchy => !destroyed && activeSelfFlag && sceneData != null && !sceneData.unloaded
             && (transformRef.parentRef == null || transformRef.parentRef.go.activeInHierarchy);
@@ -105,8 +103,7 @@ namespace UnityEngine
         {
             if (typeof(RectTransform) == type) { EnsureRectTransform(); return transformRef; }
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var req in new[] { rc.m_Type0, rc.m_Type1 })
-                    if (req != null && GetComponent(req) == null) AddComponent(req);
+                if (GetComponent(rc.m_Type0) == null) AddComponent(rc.m_Type0);
             var comp = (Component)Activator.CreateInstance(type, true);
             if (type.Assembly != typeof(Object).Assembly) Cloner.InitSerialized(comp);
             comp.go = this;
@@ -136,26 +133,6 @@ namespace UnityEngine
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray();
         public T GetComponentInChildren<T>(bool includeInactive = false) => transformRef.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => transformRef.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>(bool includeInactive = false) => transformRef.GetComponentInParent<T>(includeInactive);
-
-        public static GameObject Find(string name)
-        {
-            foreach (var go in Engine.AllGameObjects(false))
-            {
-                if (name.Contains('/'))
-                {
-                    string path = name.TrimStart('/');
-                    string first = path.Split('/')[0];
-                    if (go.name == first && go.transform.parentRef == null)
-                    {
-                        var t = go.transform.Find(path.Substring(first.Length).TrimStart('/'));
-                        if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-                    }
-                }
-                else if (go.name == name) return go;
-            }
-            return null;
-        }
     }
 
     public class Component : Object
@@ -163,15 +140,13 @@ namespace UnityEngine
         [NonSerialized] internal GameObject go;
         public GameObject gameObject => go;
         public Transform transform => go.transformRef;
-        public string tag { get => go.tag; set => go.tag = value; }
         internal override string GetName() => go != null ? go.name : base.GetName();
         internal override void SetName(string value) { if (go != null) go.name = value; else base.SetName(value); }
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type t) => go.GetComponent(t);
         public T[] GetComponents<T>() => go.GetComponents<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>(bool includeInactive = false) => go.GetComponentInParent<T>(includeInactive);
+        public T GetComponentInParent<T>() => go.transformRef.GetComponentInParent<T>();
 
         // Engine-side messages of the stand-in's own components.
         internal virtual void EngineAwake() { }
@@ -269,7 +244,7 @@ namespace UnityEngine
         static float Div(float a, float b) => b == 0 ? 0 : a / b;
 
         public Vector3 localPosition { get => localPos; set => localPos = value; }
-        public Quaternion localRotation { get => localRot; set => localRot = value; }
+        public Quaternion localRotation { set => localRot = value; }
         public Vector3 localScale { get => localScl; set => localScl = value; }
         public Vector3 localEulerAngles { get => localRot.eulerAngles; set => localRot = Quaternion.Euler(value); }
         public Vector3 position
@@ -284,9 +259,6 @@ namespace UnityEngine
         }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => parentRef == null ? localScl : Vector3.Scale(parentRef.lossyScale, localScl);
-        public Vector3 forward => rotation * Vector3.forward;
-        public Vector3 up => rotation * Vector3.up;
-        public Vector3 right => rotation * Vector3.right;
 
         public Vector3 TransformPoint(Vector3 p)
         {
@@ -300,14 +272,9 @@ namespace UnityEngine
             return new Vector3(Div(r.x, localScl.x), Div(r.y, localScl.y), Div(r.z, localScl.z));
         }
 
-        public void Translate(Vector3 t) => Translate(t, Space.Self);
-        public void Translate(Vector3 t, Space space) => position += space == Space.Self ? rotation * t : t;
-        public void Rotate(Vector3 euler) => Rotate(euler, Space.Self);
-        public void Rotate(Vector3 euler, Space space)
-        {
-            var q = Quaternion.Euler(euler);
-            if (space == Space.Self) localRot = localRot * q; else rotation = q * rotation;
-        }
+        public void Translate(Vector3 t) => position += rotation * t;
+        public void Translate(Vector3 t, Space space) => Translate(t);
+        public void Rotate(Vector3 euler, Space space) => localRot = localRot * Quaternion.Euler(euler);
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {
             var q = Quaternion.AngleAxis(angle, axis);
@@ -333,11 +300,11 @@ namespace UnityEngine
         }
         public new T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
             SelfAndDescendants(includeInactive).SelectMany(t => t.go.GetComponents<T>()).ToArray();
-        public new T GetComponentInParent<T>(bool includeInactive = false)
+        public new T GetComponentInParent<T>()
         {
             for (var t = this; t != null; t = t.parentRef)
             {
-                if (!includeInactive && !t.go.activeInHierarchy) continue;
+                if (!t.go.activeInHierarchy) continue;
                 var c = t.go.GetComponent<T>();
                 if (c != null) return c;
             }
@@ -348,8 +315,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        public Type m_Type0, m_Type1;
+        public Type m_Type0;
         public RequireComponent(Type t) { m_Type0 = t; }
-        public RequireComponent(Type t0, Type t1) { m_Type0 = t0; m_Type1 = t1; }
     }
 }

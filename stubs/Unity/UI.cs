@@ -23,7 +23,6 @@ namespace UnityEngine
     public class CanvasGroup : Behaviour
     {
         public float alpha = 1f;
-        public bool interactable = true, blocksRaycasts = true, ignoreParentGroups;
     }
 }
 
@@ -80,18 +79,8 @@ namespace UnityEngine.EventSystems
             }
         }
 
-        /// <summary>Whether UI input reaches the object: active, and no CanvasGroup above it blocks it.</summary>
-        public static bool Reachable(GameObject go)
-        {
-            if (go == null || !go.activeInHierarchy) return false;
-            for (var t = go.transform; t != null; t = t.parent)
-            {
-                var g = t.GetComponent<CanvasGroup>();
-                if (g != null && g.enabled && (!g.interactable || !g.blocksRaycasts)) return false;
-                if (g != null && g.ignoreParentGroups) break;
-            }
-            return true;
-        }
+        /// <summary>Whether UI input reaches the object: it is active (nothing makes a CanvasGroup block input).</summary>
+        public static bool Reachable(GameObject go) => go != null && go.activeInHierarchy;
 
         /// <summary>The object that takes a pointer event: the target or the nearest parent with a handler of the kind.</summary>
         public static GameObject Handler<T>(GameObject target) where T : IEventSystemHandler
@@ -140,7 +129,7 @@ namespace UnityEngine.UI
     {
         public bool interactable = true;
         public Graphic targetGraphic;
-        public Image image { get => targetGraphic as Image ?? GetComponent<Image>(); set => targetGraphic = value; }
+        public Image image => targetGraphic as Image ?? GetComponent<Image>();
     }
 
     public class Button : Selectable, IPointerClickHandler
