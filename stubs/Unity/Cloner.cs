@@ -13,7 +13,7 @@ namespace UnityEngine
     {
         internal static Object Clone(Object original, Transform parent)
         {
-            if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
+            if (!original) throw new ArgumentException("Instantiate was given no object");
             if (original is ScriptableObject so)
             {
                 var copy = (ScriptableObject)Activator.CreateInstance(so.GetType(), true);

@@ -9,8 +9,8 @@ using UnityEngine.UI;
 namespace DG.Tweening
 {
     public delegate void TweenCallback();
-    public enum Ease { Unset, Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic, InQuart, OutQuart, InOutQuart, InQuint, OutQuint, InOutQuint, InBack, OutBack, InOutBack }
-    public enum LoopType { Restart, Yoyo, Incremental }
+    public enum Ease { Linear, OutQuad, InOutCubic, OutQuint, InBack, InOutBack }
+    public enum LoopType { Restart, Yoyo }
 
     public abstract class Tween
     {
@@ -77,7 +77,7 @@ namespace DG.Tweening
         }
         internal static Tweener Add(Tweener tw) { tweens.Add(tw); return tw; }
 
-        internal static void Step(float dt, float unscaled)
+        internal static void Step(float dt)
         {
             foreach (var t in tweens.ToList())
             {
@@ -98,24 +98,11 @@ namespace DG.Tweening
             switch (e)
             {
                 case Ease.Linear: return t;
-                case Ease.InSine: return 1 - MathF.Cos(t * MathF.PI / 2);
-                case Ease.OutSine: return MathF.Sin(t * MathF.PI / 2);
-                case Ease.InOutSine: return -(MathF.Cos(MathF.PI * t) - 1) / 2;
-                case Ease.InQuad: return t * t;
-                case Ease.InOutQuad: return t < 0.5f ? 2 * t * t : 1 - MathF.Pow(-2 * t + 2, 2) / 2;
-                case Ease.InCubic: return t * t * t;
-                case Ease.OutCubic: return 1 - MathF.Pow(1 - t, 3);
                 case Ease.InOutCubic: return t < 0.5f ? 4 * t * t * t : 1 - MathF.Pow(-2 * t + 2, 3) / 2;
-                case Ease.InQuart: return t * t * t * t;
-                case Ease.OutQuart: return 1 - MathF.Pow(1 - t, 4);
-                case Ease.InOutQuart: return t < 0.5f ? 8 * t * t * t * t : 1 - MathF.Pow(-2 * t + 2, 4) / 2;
-                case Ease.InQuint: return t * t * t * t * t;
                 case Ease.OutQuint: return 1 - MathF.Pow(1 - t, 5);
-                case Ease.InOutQuint: return t < 0.5f ? 16 * t * t * t * t * t : 1 - MathF.Pow(-2 * t + 2, 5) / 2;
                 case Ease.InBack: return (s + 1) * t * t * t - s * t * t;
-                case Ease.OutBack: return 1 + (s + 1) * MathF.Pow(t - 1, 3) + s * MathF.Pow(t - 1, 2);
                 case Ease.InOutBack: return t < 0.5f ? MathF.Pow(2 * t, 2) * ((s2 + 1) * 2 * t - s2) / 2 : (MathF.Pow(2 * t - 2, 2) * ((s2 + 1) * (t * 2 - 2) + s2) + 2) / 2;
-                default: return 1 - (1 - t) * (1 - t);
+                default: return 1 - (1 - t) * (1 - t); // OutQuad
             }
         }
     }
@@ -130,13 +117,13 @@ namespace DG.Tweening
         public static Tweener DOScale(this Transform t, float end, float d) => t.DOScale(new Vector3(end, end, end), d);
         public static Tweener DOScaleX(this Transform t, float end, float d) => DOTween.To(t, () => t.localScale.x, v => t.localScale = new Vector3(v, t.localScale.y, t.localScale.z), end, d, F);
         public static Tweener DOScaleY(this Transform t, float end, float d) => DOTween.To(t, () => t.localScale.y, v => t.localScale = new Vector3(t.localScale.x, v, t.localScale.z), end, d, F);
-        public static Tweener DOMove(this Transform t, Vector3 end, float d, bool snapping = false) => DOTween.To(t, () => t.position, v => t.position = v, end, d, V);
-        public static Tweener DOMoveX(this Transform t, float end, float d, bool snapping = false) => DOTween.To(t, () => t.position.x, v => t.position = new Vector3(v, t.position.y, t.position.z), end, d, F);
-        public static Tweener DOMoveY(this Transform t, float end, float d, bool snapping = false) => DOTween.To(t, () => t.position.y, v => t.position = new Vector3(t.position.x, v, t.position.z), end, d, F);
-        public static Tweener DOLocalMove(this Transform t, Vector3 end, float d, bool snapping = false) => DOTween.To(t, () => t.localPosition, v => t.localPosition = v, end, d, V);
+        public static Tweener DOMove(this Transform t, Vector3 end, float d) => DOTween.To(t, () => t.position, v => t.position = v, end, d, V);
+        public static Tweener DOMoveX(this Transform t, float end, float d) => DOTween.To(t, () => t.position.x, v => t.position = new Vector3(v, t.position.y, t.position.z), end, d, F);
+        public static Tweener DOMoveY(this Transform t, float end, float d) => DOTween.To(t, () => t.position.y, v => t.position = new Vector3(t.position.x, v, t.position.z), end, d, F);
+        public static Tweener DOLocalMove(this Transform t, Vector3 end, float d) => DOTween.To(t, () => t.localPosition, v => t.localPosition = v, end, d, V);
         public static Tweener DOLocalRotate(this Transform t, Vector3 end, float d) =>
             DOTween.To(t, () => t.localEulerAngles, v => t.localEulerAngles = v, end, d, (a, b, p) => new Vector3(F(a.x, a.x + Mathf.DeltaAngle(a.x, b.x), p), F(a.y, a.y + Mathf.DeltaAngle(a.y, b.y), p), F(a.z, a.z + Mathf.DeltaAngle(a.z, b.z), p)));
-        public static Tweener DOShakePosition(this Transform t, float d, float strength = 1, int vibrato = 10, float randomness = 90, bool snapping = false, bool fadeOut = true)
+        public static Tweener DOShakePosition(this Transform t, float d, float strength, int vibrato, float randomness)
         {
             Vector3 origin = default;
             var tw = new Tweener { target = t, duration = d, ease = Ease.Linear };
@@ -144,7 +131,7 @@ namespace DG.Tweening
             tw.apply = p =>
             {
                 if (p >= 1) { t.localPosition = origin; return; }
-                float amp = strength * (fadeOut ? 1 - p : 1);
+                float amp = strength * (1 - p);
                 t.localPosition = origin + new Vector3(UnityEngine.Random.Range(-amp, amp), UnityEngine.Random.Range(-amp, amp), 0);
             };
             return DOTween.Add(tw);
@@ -154,7 +141,6 @@ namespace DG.Tweening
         public static Tweener DOFade(this CanvasGroup g, float end, float d) => DOTween.To(g, () => g.alpha, v => g.alpha = v, end, d, F);
         public static Tweener DOFade(this Graphic g, float end, float d) => DOTween.To(g, () => g.color.a, v => g.color = new Color(g.color.r, g.color.g, g.color.b, v), end, d, F);
         public static Tweener DOColor(this Graphic g, Color end, float d) => DOTween.To(g, () => g.color, v => g.color = v, end, d, C);
-        public static Tweener DOFade(this SpriteRenderer s, float end, float d) => DOTween.To(s, () => s.color.a, v => s.color = new Color(s.color.r, s.color.g, s.color.b, v), end, d, F);
         public static Tweener DOColor(this SpriteRenderer s, Color end, float d) => DOTween.To(s, () => s.color, v => s.color = v, end, d, C);
     }
 

@@ -13,7 +13,6 @@ namespace UnityEngine
     internal sealed class SceneData
     {
         public string name;
-        public int buildIndex;
         public bool unloaded;
         public readonly List<GameObject> roots = new List<GameObject>();
     }
@@ -24,7 +23,7 @@ namespace UnityEngine
     public static class Engine
     {
         public static float FrameTime = 1f / 30f;
-        internal static SceneData dontDestroyScene = new SceneData { name = "DontDestroyOnLoad", buildIndex = -1 };
+        internal static SceneData dontDestroyScene = new SceneData { name = "DontDestroyOnLoad" };
         internal static SceneData ActiveSceneData;
         internal static SceneData buildingScene;
         internal static int deferDepth;
@@ -40,8 +39,8 @@ namespace UnityEngine
 
         /// <summary>Errors logged since the last Reset: what Unity's console shows in red.</summary>
         public static readonly List<string> Errors = new List<string>();
-        /// <summary>Where Debug writes; the start prints it, tests may keep it.</summary>
-        public static Action<string> LogSink = s => Console.WriteLine(s);
+        /// <summary>Where Debug writes: the console.</summary>
+        internal static Action<string> LogSink = s => Console.WriteLine(s);
 
         /// <summary>Adds a scene to the build, in build index order; build makes its objects.</summary>
         public static void AddScene(string name, Action build) => buildScenes.Add((name, build));
@@ -59,7 +58,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (var s in SceneManager_All().ToList()) foreach (var r in s.roots.ToList()) DestroyNow(r, false);
-            dontDestroyScene = new SceneData { name = "DontDestroyOnLoad", buildIndex = -1 };
+            dontDestroyScene = new SceneData { name = "DontDestroyOnLoad" };
             ActiveSceneData = null; buildingScene = null; deferDepth = 0;
             components.Clear(); coroutines.Clear(); destroyQueue.Clear(); startQueue.Clear();
             pendingLoad = null; Errors.Clear();
@@ -88,7 +87,7 @@ namespace UnityEngine
                 else if (!c.destroyed && c.go.activeInHierarchy) c.EngineUpdate();
             }
             RunCoroutines(false);
-            DG.Tweening.DOTween.Step(Time.deltaTime, Time.unscaledDeltaTime);
+            DG.Tweening.DOTween.Step(Time.deltaTime);
             foreach (var c in Snapshot()) if (c is Behaviour b && b.isActiveAndEnabled && b.started) Send(b, "LateUpdate");
             RunCoroutines(true);
             RunDestroys();
@@ -233,7 +232,7 @@ namespace UnityEngine
         {
             if (index < 0 || index >= buildScenes.Count)
             {
-                Debug.LogError("Scene with build index " + index + " couldn't be loaded because it has not been added to the build settings");
+                Debug.LogError("Scene " + index + " is not in the build");
                 return;
             }
             if (ActiveSceneData != null)
@@ -243,7 +242,7 @@ namespace UnityEngine
                 coroutines.RemoveAll(c => c.owner.destroyed);
                 DG.Tweening.DOTween.KillDead();
             }
-            var scene = new SceneData { name = buildScenes[index].name, buildIndex = index };
+            var scene = new SceneData { name = buildScenes[index].name };
             ActiveSceneData = scene;
             buildingScene = scene;
             deferDepth++;
@@ -318,7 +317,7 @@ namespace UnityEngine
             if (routine == null) return null;
             if (!owner.go.activeInHierarchy)
             {
-                Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
+                Debug.LogError("Coroutine not started: '" + owner.name + "' is inactive");
                 return null;
             }
             var co = new Coroutine { owner = owner };

@@ -10,23 +10,19 @@ namespace UnityEngine
     {
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
-        public static float unscaledTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
-        public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
         internal static void Advance(float dt)
         {
             frameCount++;
-            unscaledDeltaTime = dt; unscaledTime += dt;
-            deltaTime = dt * timeScale; time += deltaTime;
+            deltaTime = dt; time += dt;
         }
-        internal static void Reset() { time = deltaTime = unscaledTime = unscaledDeltaTime = 0; timeScale = 1; frameCount = 0; }
+        internal static void Reset() { time = deltaTime = 0; frameCount = 0; }
     }
 
     /// <summary>The player's input; the start sets it from typed commands (stand-in setters).</summary>
     public static class Input
     {
-        static readonly bool[] held = new bool[3], down = new bool[3], up = new bool[3];
+        static readonly bool[] held = new bool[3], down = new bool[3];
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         public static Vector3 mousePosition { get; set; }
         public static bool GetMouseButton(int b) => held[b];
@@ -37,45 +33,40 @@ namespace UnityEngine
         public static void SetMouseButton(int b, bool pressed)
         {
             if (pressed && !held[b]) down[b] = true;
-            if (!pressed && held[b]) up[b] = true;
             held[b] = pressed;
         }
         /// <summary>Stand-in: holds an axis at a value until it is set again.</summary>
         public static void SetAxis(string name, float value) => axes[name] = value;
-        internal static void EndFrame() { Array.Clear(down, 0, 3); Array.Clear(up, 0, 3); }
+        internal static void EndFrame() => Array.Clear(down, 0, 3);
         internal static void Reset() { EndFrame(); Array.Clear(held, 0, 3); axes.Clear(); mousePosition = Vector3.zero; }
     }
 
     public static class Debug
     {
         public static void Log(object message) => Engine.LogSink?.Invoke(Str(message));
-        public static void Log(object message, Object context) => Log(message);
         public static void LogWarning(object message) => Engine.LogSink?.Invoke("Warning: " + Str(message));
-        public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) { Engine.Errors.Add(Str(message)); Engine.LogSink?.Invoke("Error: " + Str(message)); }
-        public static void LogError(object message, Object context) => LogError(message);
         public static void LogException(Exception e) => LogError(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
         static string Str(object m) => m == null ? "Null" : m is float f ? f.ToString(System.Globalization.CultureInfo.InvariantCulture) : m.ToString();
     }
 
     public static class Gizmos
     {
-        public static Color color { get; set; }
+        public static Color color { set { } }
         public static void DrawSphere(Vector3 center, float radius) { }
     }
 
     public static class Screen
     {
-        public static int width { get; set; } = 1920;
-        public static int height { get; set; } = 1080;
+        public static int width { get; } = 1920;
+        public static int height { get; } = 1080;
         public static bool fullScreen { get; set; }
     }
 
     [Serializable]
     public struct LayerMask
     {
-        static readonly Dictionary<string, int> layers = new Dictionary<string, int>
-        { ["Default"] = 0, ["TransparentFX"] = 1, ["Ignore Raycast"] = 2, ["Water"] = 4, ["UI"] = 5 };
+        static readonly Dictionary<string, int> layers = new Dictionary<string, int>();
         public int value;
         public static implicit operator int(LayerMask m) => m.value;
         public static implicit operator LayerMask(int v) => new LayerMask { value = v };
@@ -101,7 +92,7 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class HeaderAttribute : Attribute { public HeaderAttribute(string h) { } }
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float h) { } }
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class SpaceAttribute : Attribute { public SpaceAttribute(float h) { } }
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
@@ -116,8 +107,6 @@ namespace UnityEngine.SceneManagement
         internal SceneData data;
         internal Scene(SceneData d) { data = d; }
         public string name => data?.name;
-        public int buildIndex => data?.buildIndex ?? -1;
-        public bool IsValid() => data != null;
         public GameObject[] GetRootGameObjects() => data?.roots.ToArray() ?? new GameObject[0];
     }
 
@@ -128,7 +117,7 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(string name, LoadSceneMode mode)
         {
             int i = Engine.buildScenes.FindIndex(s => s.name == name);
-            if (i < 0) { Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings"); return; }
+            if (i < 0) { Debug.LogError("Scene '" + name + "' is not in the build"); return; }
             Engine.QueueLoad(i);
         }
     }
