@@ -10,24 +10,19 @@ namespace UnityEngine
     /// <summary>An image asset. Missing art is a blank placeholder of this type.</summary>
     public class Sprite : Object
     {
-        public Rect rect;
-        public float pixelsPerUnit = 100f;
-        public Bounds bounds => new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0));
-        /// <summary>Stand-in: a blank placeholder sprite of the given size in world units.</summary>
-        public static Sprite Blank(string name, float width = 1, float height = 1) =>
-            new Sprite { name = name, rect = new Rect(0, 0, width * 100, height * 100) };
+        /// <summary>Stand-in: a blank placeholder sprite.</summary>
+        public static Sprite Blank(string name) => new Sprite { name = name };
     }
 
     public class Shader : Object { }
 
+    /// <summary>Nothing reads shader values back, so it keeps only its name.</summary>
     public class Material : Object
     {
-        readonly Dictionary<string, object> props = new Dictionary<string, object>();
-        public Shader shader;
-        public Material(Shader shader) { this.shader = shader; name = shader?.name ?? ""; }
-        public Material(Material source) { shader = source.shader; name = source.name; foreach (var p in source.props) props[p.Key] = p.Value; }
-        public void SetFloat(string n, float v) => props[n] = v;
-        public void SetColor(string n, Color v) => props[n] = v;
+        public Material(Shader shader) { }
+        public Material(Material source) { name = source.name; }
+        public void SetFloat(string n, float v) { }
+        public void SetColor(string n, Color v) { }
     }
 
     public class Renderer : Component
@@ -42,7 +37,6 @@ namespace UnityEngine
             set { sharedMaterial = value; ownsMaterial = false; }
         }
         bool ownsMaterial;
-        public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
     }
 
     public class MeshRenderer : Renderer { }
@@ -51,21 +45,13 @@ namespace UnityEngine
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public override Bounds bounds
-        {
-            get
-            {
-                var s = sprite != null ? sprite.bounds.size : Vector3.zero;
-                return new Bounds(transform.position, Vector3.Scale(s, transform.lossyScale));
-            }
-        }
     }
 
     public class Camera : Behaviour
     {
         public bool orthographic = true;
         public float orthographicSize = 5f;
-        public float nearClipPlane = 0.3f, farClipPlane = 1000f;
+        public float nearClipPlane = 0.3f;
         public float aspect => (float)Screen.width / Screen.height;
         public static Camera main => Engine.AllGameObjects(false).Where(g => g.tag == "MainCamera")
             .Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
@@ -91,13 +77,12 @@ namespace UnityEngine
 
     public class RuntimeAnimatorController : Object { }
 
-    /// <summary>Keeps its parameters and the last state played; no clip is run.</summary>
+    /// <summary>Keeps the triggers set on it; no clip is run.</summary>
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         public RuntimeAnimatorController runtimeAnimatorController;
         public readonly List<string> triggersFired = new List<string>();
-        public void SetTrigger(string n) { parameters[n] = true; triggersFired.Add(n); }
+        public void SetTrigger(string n) => triggersFired.Add(n);
     }
 
     /// <summary>Emits on the simulated clock: alive while emitting and while the last particles live.</summary>
@@ -117,7 +102,7 @@ namespace UnityEngine
         public struct EmissionModule
         {
             internal ParticleSystem ps;
-            public MinMaxCurve rateOverTime { get => ps.rateOverTime; set => ps.rateOverTime = value.constant; }
+            public MinMaxCurve rateOverTime { set => ps.rateOverTime = value.constant; }
         }
         public struct Particle
         {
