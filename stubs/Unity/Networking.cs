@@ -6,11 +6,10 @@ using System.Text;
 
 namespace UnityEngine.Networking
 {
-    public abstract class CertificateHandler : IDisposable
+    /// <summary>The game overrides its check; nothing calls it, as the server stand-in is plain HTTP.</summary>
+    public abstract class CertificateHandler
     {
         protected virtual bool ValidateCertificate(byte[] certificateData) => false;
-        internal bool Validate(byte[] data) => ValidateCertificate(data);
-        public void Dispose() { }
     }
 
     public class DownloadHandler
@@ -22,15 +21,15 @@ namespace UnityEngine.Networking
     {
     }
 
-    public class UnityWebRequest : IDisposable
+    public class UnityWebRequest
     {
-        public enum Result { InProgress, Success, ConnectionError, ProtocolError, DataProcessingError }
+        public enum Result { InProgress, Success, ConnectionError, ProtocolError }
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
         public string url { get; set; }
         public string method { get; set; }
-        public CertificateHandler certificateHandler { get; set; }
-        public DownloadHandler downloadHandler { get; set; } = new DownloadHandler();
+        public CertificateHandler certificateHandler { set { } }
+        public DownloadHandler downloadHandler { get; } = new DownloadHandler();
         public Result result { get; private set; } = Result.InProgress;
         public string error { get; private set; }
         public long responseCode { get; private set; }
@@ -60,16 +59,14 @@ namespace UnityEngine.Networking
                 responseCode = (long)resp.StatusCode;
                 downloadHandler.text = resp.Content.ReadAsStringAsync().Result;
                 if (resp.IsSuccessStatusCode) result = Result.Success;
-                else { result = Result.ProtocolError; error = "HTTP/1.1 " + responseCode + " " + resp.ReasonPhrase; }
+                else { result = Result.ProtocolError; error = "HTTP error " + responseCode; }
             }
             catch (Exception)
             {
                 result = Result.ConnectionError;
-                error = "Cannot connect to destination host";
+                error = "No answer from " + url;
             }
             return new UnityWebRequestAsyncOperation { isDone = true };
         }
-
-        public void Dispose() { }
     }
 }

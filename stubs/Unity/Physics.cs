@@ -9,7 +9,6 @@ namespace UnityEngine
     public abstract class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 offset;
 
         /// <summary>The shape in world space: a polygon, or a circle when radius is set.</summary>
         internal abstract Vector2[] WorldPolygon(out Vector2 center, out float radius);
@@ -48,8 +47,8 @@ namespace UnityEngine
             radius = 0;
             var h = size / 2;
             var pts = new[] { new Vector2(-h.x, -h.y), new Vector2(h.x, -h.y), new Vector2(h.x, h.y), new Vector2(-h.x, h.y) }
-                .Select(p => (Vector2)transform.TransformPoint(p + offset)).ToArray();
-            center = transform.TransformPoint(offset);
+                .Select(p => (Vector2)transform.TransformPoint(p)).ToArray();
+            center = transform.position;
             return pts;
         }
     }
@@ -59,7 +58,7 @@ namespace UnityEngine
         public float radius = 0.5f;
         internal override Vector2[] WorldPolygon(out Vector2 center, out float r)
         {
-            center = transform.TransformPoint(offset);
+            center = transform.position;
             var s = transform.lossyScale;
             r = radius * Math.Max(Math.Abs(s.x), Math.Abs(s.y));
             return null;
@@ -72,45 +71,37 @@ namespace UnityEngine
         internal override Vector2[] WorldPolygon(out Vector2 center, out float radius)
         {
             radius = 0;
-            center = transform.TransformPoint(offset);
-            return points.Select(p => (Vector2)transform.TransformPoint(p + offset)).ToArray();
+            center = transform.position;
+            return points.Select(p => (Vector2)transform.TransformPoint(p)).ToArray();
         }
     }
 
     public struct RaycastHit2D
     {
         public Collider2D collider { get; internal set; }
-        public Vector2 point { get; internal set; }
         public float distance { get; internal set; }
-        public Transform transform => collider != null ? collider.transform : null;
-        public static implicit operator bool(RaycastHit2D h) => h.collider != null;
     }
 
     public static class Physics2D
     {
-        public const int DefaultRaycastLayers = ~(1 << 2);
         static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
 
         static IEnumerable<Collider2D> All(int mask) =>
             Engine.AllSceneObjects<Collider2D>(false).Where(c => c.Active && (mask & (1 << c.gameObject.layer)) != 0);
 
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) => Raycast(origin, direction, float.PositiveInfinity, DefaultRaycastLayers);
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) => Raycast(origin, direction, distance, DefaultRaycastLayers);
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask) =>
-            RaycastAll(origin, direction, distance, layerMask).FirstOrDefault();
+        /// <summary>On every layer: nothing here is on the layer that Unity's raycasts skip.</summary>
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) => RaycastAll(origin, direction, float.PositiveInfinity, ~0).FirstOrDefault();
 
-        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance, int layerMask)
         {
             var hits = new List<RaycastHit2D>();
             foreach (var c in All(layerMask))
             {
-                float d = Geometry.RayHit(c, origin, direction, distance, out var p);
-                if (d >= 0) hits.Add(new RaycastHit2D { collider = c, point = p, distance = d });
+                float d = Geometry.RayHit(c, origin, direction, distance);
+                if (d >= 0) hits.Add(new RaycastHit2D { collider = c, distance = d });
             }
             return hits.OrderBy(h => h.distance).ToArray();
         }
-
-        public static Collider2D OverlapPoint(Vector2 point, int layerMask = DefaultRaycastLayers) => All(layerMask).FirstOrDefault(c => c.OverlapPoint(point));
 
         internal static void Reset() => contacts.Clear();
 
@@ -214,9 +205,8 @@ namespace UnityEngine
         }
 
         /// <summary>Distance along the ray to the collider, 0 when the ray starts inside it, -1 for a miss.</summary>
-        public static float RayHit(Collider2D col, Vector2 o, Vector2 dir, float max, out Vector2 point)
+        public static float RayHit(Collider2D col, Vector2 o, Vector2 dir, float max)
         {
-            point = o;
             if (col.OverlapPoint(o)) return 0;
             if (dir.sqrMagnitude < 1e-12f) return -1;
             dir = dir.normalized;
@@ -238,7 +228,6 @@ namespace UnityEngine
                 for (int i = 0, j = poly.Length - 1; i < poly.Length; j = i++)
                     if (SegmentsCross(o, end, poly[j], poly[i], out float t) && (best < 0 || t * len < best)) best = t * len;
             }
-            if (best >= 0) point = o + dir * best;
             return best;
         }
     }
