@@ -150,7 +150,7 @@ A path is an object's name, or names of an object and its children joined with '
     public static void Press(GameObject go, TextWriter output = null)
     {
         if (go == null) return;
-        if (!EventSystem.Reachable(go) || Flat(go.transform.lossyScale)) { output?.WriteLine("not reachable (inactive, scaled to 0 or blocked): " + go.name); return; }
+        if (!EventSystem.Reachable(go) || Flat(go.transform.lossyScale)) { output?.WriteLine("not reachable (inactive or scaled to 0): " + go.name); return; }
         EventSystem.SetPointerTarget(go);
         Input.mousePosition = ScreenPoint(go);
         EventSystem.Queue(() =>

@@ -14,13 +14,6 @@ namespace UnityEngine
         internal static Object Clone(Object original, Transform parent)
         {
             if (!original) throw new ArgumentException("Instantiate was given no object");
-            if (original is ScriptableObject so)
-            {
-                var copy = (ScriptableObject)Activator.CreateInstance(so.GetType(), true);
-                CopyFields(so, copy, new Dictionary<Object, Object>(), false);
-                copy.name = so.name + "(Clone)";
-                return copy;
-            }
             var srcGo = original is Component c ? c.gameObject : (GameObject)original;
             var map = new Dictionary<Object, Object>();
             Engine.deferDepth++;

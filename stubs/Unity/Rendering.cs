@@ -94,30 +94,18 @@ namespace UnityEngine
             public MinMaxCurve(float v) { constant = v; }
             public static implicit operator MinMaxCurve(float v) => new MinMaxCurve(v);
         }
-        public struct MainModule
-        {
-            internal ParticleSystem ps;
-            public MinMaxCurve startLifetime => ps.startLifetime;
-        }
         public struct EmissionModule
         {
             internal ParticleSystem ps;
             public MinMaxCurve rateOverTime { set => ps.rateOverTime = value.constant; }
         }
-        public struct Particle
-        {
-            public Vector3 position;
-            public Color32 startColor;
-            public float startSize, remainingLifetime, startLifetime;
-        }
-
         public float duration = 5f, startLifetime = 5f, rateOverTime = 10f;
         public bool loop = true, playOnAwake = true;
         [NonSerialized] bool emitting;
         [NonSerialized] float playedAt, emitAccumulator;
-        [NonSerialized] List<Particle> particles = new List<Particle>();
+        // The remaining lifetime of each live particle.
+        [NonSerialized] List<float> particles = new List<float>();
 
-        public MainModule main => new MainModule { ps = this };
         public EmissionModule emission => new EmissionModule { ps = this };
         public bool isEmitting => emitting;
 
@@ -134,8 +122,6 @@ namespace UnityEngine
             if (withChildren) foreach (var c in Children()) c.Stop(false);
         }
         public bool IsAlive(bool withChildren) => emitting || particles.Count > 0 || (withChildren && Children().Any(c => c.IsAlive(false)));
-        public int GetParticles(Particle[] into) { int n = Math.Min(into.Length, particles.Count); particles.CopyTo(0, into, 0, n); return n; }
-        public void SetParticles(Particle[] from, int size) { particles.Clear(); particles.AddRange(from.Take(size)); }
         IEnumerable<ParticleSystem> Children() => GetComponentsInChildren<ParticleSystem>(true).Where(p => p != this);
 
         internal override void EngineUpdate()
@@ -143,17 +129,15 @@ namespace UnityEngine
             float dt = Time.deltaTime;
             for (int i = particles.Count - 1; i >= 0; i--)
             {
-                var p = particles[i];
-                p.remainingLifetime -= dt;
-                if (p.remainingLifetime <= 0) particles.RemoveAt(i); else particles[i] = p;
+                particles[i] -= dt;
+                if (particles[i] <= 0) particles.RemoveAt(i);
             }
             if (!emitting) return;
             if (!loop && Time.time - playedAt >= duration) { Stop(false); return; }
             emitAccumulator += rateOverTime * dt;
             int n = (int)emitAccumulator;
             emitAccumulator -= n;
-            for (int k = 0; k < n; k++)
-                particles.Add(new Particle { position = transform.position, startLifetime = startLifetime, remainingLifetime = startLifetime });
+            for (int k = 0; k < n; k++) particles.Add(startLifetime);
         }
     }
 
