@@ -71,10 +71,7 @@ public class FutbolTests
     [Fact]
     public void AnswerPressedBeforeTheQuestionIsReadyTakesNoShot()
     {
-        Support.ToMap("Pau");
-        Player.Click(Support.Find("Futbol"));
-        Player.Press(Support.Find("Quadre MiniJoc 11/Fase 1/Desbloquejada/Jugar"));
-        Engine.Run(1.2f);
+        Play("Pau", 1);
 
         Player.Press(AnswerButton(false));
         Engine.Run(1.2f);
