@@ -100,7 +100,7 @@ namespace UnityEngine
             public MinMaxCurve rateOverTime { set => ps.rateOverTime = value.constant; }
         }
         public float duration = 5f, startLifetime = 5f, rateOverTime = 10f;
-        public bool loop = true, playOnAwake = true;
+        public bool loop = true;
         [NonSerialized] bool emitting;
         [NonSerialized] float playedAt, emitAccumulator;
         // The remaining lifetime of each live particle.
@@ -109,8 +109,8 @@ namespace UnityEngine
         public EmissionModule emission => new EmissionModule { ps = this };
         public bool isEmitting => emitting;
 
-        // Each time its object becomes active, a system that plays on awake starts again.
-        internal override void EngineAwake() { if (playOnAwake) { particles.Clear(); emitting = false; Play(); } }
+        // Each time its object becomes active, the system starts again.
+        internal override void EngineAwake() { particles.Clear(); emitting = false; Play(); }
         void Play()
         {
             if (!emitting) { playedAt = Time.time; emitAccumulator = 0; }
