@@ -24,7 +24,7 @@ public static class MainScene
     public static void Build()
     {
         var cam = Camera(size: 50);
-        cam.gameObject.Add<RTS_Camera>(c => c.zoomLimits = new Vector2(20, 60));
+        cam.gameObject.Add<RTS_Camera>();
         EventSystem();
         Go("ScenesController").Add<ScenesController>();
         Go("ApiController").Add<ApiController>();

@@ -34,6 +34,7 @@ public class ApiController : MonoBehaviour
         else
         {
             Destroy(gameObject);
+            return;
         }
 
         if (online)
@@ -121,6 +122,7 @@ public class ApiController : MonoBehaviour
                 Debug.Log("Posible URL caducada");
             }
         }
+        request.Dispose();
     }
 
     public IEnumerator CallApiAndPut()
@@ -134,14 +136,18 @@ public class ApiController : MonoBehaviour
         yield return request.SendWebRequest();
         // The grade with progress is sent only after the user data, including the token and result
         // id, has arrived.
-        if (request.result != UnityWebRequest.Result.ConnectionError)
+        if (request.result == UnityWebRequest.Result.Success)
         {
             Debug.Log("Ha cogido datos");
             dataApi = JsonUtility.FromJson<UserActivity>(request.downloadHandler.text);
             userName = dataApi.student.name;
             //Se pone la nota en función del token.
-            PutData(true);
+            if (dataApi.access_token != null)
+            {
+                PutData(true);
+            }
         }
+        request.Dispose();
     }
 
     //Put Data
@@ -163,7 +169,7 @@ public class ApiController : MonoBehaviour
         yield return request.SendWebRequest();
 
         string resultado;
-        if (request.result == UnityWebRequest.Result.ConnectionError)
+        if (request.result == UnityWebRequest.Result.Success)
         {
             resultado = "Ha metido la nota";
 
@@ -174,7 +180,7 @@ public class ApiController : MonoBehaviour
 
         }
         Debug.Log(resultado);
-
+        request.Dispose();
     }
 
     public IEnumerator InsertNotaProgress()
@@ -196,7 +202,9 @@ public class ApiController : MonoBehaviour
         if (request.result == UnityWebRequest.Result.ConnectionError)
         {
             string resultado = request.result.ToString();
+            Debug.Log(resultado);
         }
+        request.Dispose();
     }
     public static string GetUserName()
     {

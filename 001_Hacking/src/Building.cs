@@ -303,6 +303,7 @@ public class Building : MonoBehaviour
         actualState = 0;
         GetComponent<SpriteRenderer>().sprite = fases[actualState];
         CheckIsEnded();
+        GetComponent<PolygonCollider2D>().enabled = true;
 
         StateProgress.actualProgression.buildings[GetMyIndex()].state = actualState;
 

@@ -184,6 +184,8 @@ public class CityController : MonoBehaviour
         //Poblacion
         totalMonumentos = 0;
         totalCasas = 0;
+        totalPopulation = 0;
+        totalCost = 0;
 
         foreach (GameObject o in buildingObjects)
         {

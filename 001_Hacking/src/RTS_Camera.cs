@@ -18,7 +18,7 @@ public class RTS_Camera : MonoBehaviour
     [Header("Limites")]
     public Vector2 moveLimitsX = new Vector2(-50, 50);
     public Vector2 moveLimitsY = new Vector2(-50, 50);
-    public Vector2 zoomLimits = new Vector2(100, 100);
+    public Vector2 zoomLimits = new Vector2(20, 60);
     [Space(5), Header("Varios")]
     public bool paused;
 
@@ -71,7 +71,6 @@ public class RTS_Camera : MonoBehaviour
         if (scroll != 0)
         {
             cam.orthographicSize -= scroll * zoomSpeed;
-            // With the default zoomLimits of (100, 100), any scroll snaps the size to exactly 100.
             camSize = Mathf.Clamp(cam.orthographicSize, zoomLimits.x, zoomLimits.y);
             cam.orthographicSize = camSize;
 

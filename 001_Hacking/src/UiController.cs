@@ -199,7 +199,7 @@ public class UiController : MonoBehaviour
 
     void ConfigureMiniGamePanel(GameObject miniGame)
     {
-        GameObject panelTemporal = new GameObject(); ;
+        GameObject panelTemporal = null; ;
         miniGameID = miniGame.GetComponent<MiniGame>().miniGamePackID;
 
         //Obtenemos que panel hay que lanzar

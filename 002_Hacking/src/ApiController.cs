@@ -105,15 +105,16 @@ public class ApiController : MonoBehaviour
         
         yield return www.SendWebRequest();
 
-        // An empty body leaves dataApi as it was. Otherwise dataApi is replaced whole,
-        // access_token included.
+        // An empty body or a failed request leaves dataApi as it was. Otherwise dataApi is replaced
+        // whole, access_token included.
         actProgressionTemp = www.downloadHandler.text;
-        if(actProgressionTemp!="")
+        if(actProgressionTemp!="" && !www.isNetworkError && !www.isHttpError)
         {
             actProgressionTempView = actProgressionTemp;
             dataApi = JsonConvert.DeserializeObject<UserActivity>(actProgressionTemp);
             userName = dataApi.IsTeacherResponse() ? dataApi.teacher.name : dataApi.student.name;
         }
+        www.Dispose();
     }
 
     /// <summary>
@@ -125,10 +126,11 @@ public class ApiController : MonoBehaviour
         yield return www.SendWebRequest();
 
         actProgressionTemp = www.downloadHandler.text;
-        if (actProgressionTemp != "")
+        if (actProgressionTemp != "" && !www.isNetworkError && !www.isHttpError)
         {
             actProgressionTempView = actProgressionTemp;
             dataApi = JsonConvert.DeserializeObject<UserActivity>(actProgressionTemp);
+            userName = dataApi.IsTeacherResponse() ? dataApi.teacher.name : dataApi.student.name;
 
             StartCoroutine(InsertNota());
             yield return new WaitForSeconds(1.5f);
@@ -136,6 +138,7 @@ public class ApiController : MonoBehaviour
             StartCoroutine(InsertNotaProgress());
             yield return new WaitForSeconds(1.5f);
         }
+        www.Dispose();
     }
 
     //Al terminar un nivel tenemos que hacer una llamada al PutNota
@@ -177,6 +180,7 @@ ValidateLogUnity(actProgressionTemp) + " | " + "user_name: " + userName + " | " 
         {
             Debug.Log("Upload complete!");
         }
+        www2.Dispose();
     }
 
     public IEnumerator InsertNotaProgress()
@@ -201,6 +205,7 @@ ValidateLogUnity(actProgressionTemp) + " | " + "user_name: " + userName + " | " 
         {
             Debug.Log("Upload complete!");
         }
+        www3.Dispose();
     }
 
     /// <summary>

@@ -268,14 +268,14 @@ public class CityController : MonoBehaviour
             miniGamesObjects[i].GetComponent<MiniGame>().totalActualStars = 0;
             miniGamesObjects[i].GetComponent<MiniGame>().estrellasLista = new List<int>() { 0, 0, 0 };
             // Star digits start after the first Count*3 characters. With 3 mini-games that is
-            // position 9, and the loop covers 9 characters.
-            for (int a=0;a < miniGamesObjects.Count * 3; a++)
+            // position 9, and mini-game i reads its three digits from 9 + 3i.
+            for (int a=0;a < 3; a++)
             {
-                // A digit d above zero counts as d+1 stars; a zero leaves the slot at 0.
-                if (int.Parse(cadenaDatosEfidicios[miniGamesObjects.Count * 3 + a].ToString())>0){
-                    miniGamesObjects[i / 3].GetComponent<MiniGame>().totalActualStars+= int.Parse(cadenaDatosEfidicios[miniGamesObjects.Count * 3 + a].ToString())+1;
+                // A digit d above zero counts as d stars; a zero leaves the slot at 0.
+                if (int.Parse(cadenaDatosEfidicios[miniGamesObjects.Count * 3 + 3 * i + a].ToString())>0){
+                    miniGamesObjects[i].GetComponent<MiniGame>().totalActualStars+= int.Parse(cadenaDatosEfidicios[miniGamesObjects.Count * 3 + 3 * i + a].ToString());
                     
-                    miniGamesObjects[i].GetComponent<MiniGame>().estrellasLista[(a % 3)] = int.Parse(cadenaDatosEfidicios[miniGamesObjects.Count * 3 + a].ToString()) + 1;
+                    miniGamesObjects[i].GetComponent<MiniGame>().estrellasLista[(a % 3)] = int.Parse(cadenaDatosEfidicios[miniGamesObjects.Count * 3 + 3 * i + a].ToString());
                 }
             }           
         }

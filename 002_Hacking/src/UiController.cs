@@ -191,25 +191,25 @@ public class UiController : MonoBehaviour
         //lista de estrellas
         spriteTemp = new List<Sprite>();
 
-        // spriteTemp then refers to the same list object as cocinaSpr, hackingSpr or futbolSpr,
-        // not to a copy.
+        // spriteTemp then holds a copy of cocinaSpr, hackingSpr or futbolSpr, so the building panel's
+        // additions stay out of them.
         MiniGame actualMiniGame = miniGame.GetComponent<MiniGame>();
         //buscamos que tipo de minijuego es
         if(actualMiniGame.cocina)
             {
                 // Cooking is tested first, then hacking, then football. With no flag set, an empty
                 // list is passed on.
-                spriteTemp = cocinaSpr;
+                spriteTemp = new List<Sprite>(cocinaSpr);
                 gameObject.GetComponent<Animator>().SetBool("cocinaMg", true);
             }
             else if(actualMiniGame.hack)
             {
-                spriteTemp = hackingSpr;
+                spriteTemp = new List<Sprite>(hackingSpr);
                 gameObject.GetComponent<Animator>().SetBool("hackMg", true);
             }
             else if(actualMiniGame.futbol)
             {
-                spriteTemp = futbolSpr;
+                spriteTemp = new List<Sprite>(futbolSpr);
                 gameObject.GetComponent<Animator>().SetBool("futbol", true);
             }
 

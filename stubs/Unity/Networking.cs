@@ -42,6 +42,8 @@ namespace UnityEngine.Networking
         public static UnityWebRequest Get(string url) => new UnityWebRequest(url, "GET");
         public static UnityWebRequest Put(string url, string data) => new UnityWebRequest(url, "PUT") { body = Encoding.UTF8.GetBytes(data ?? "") };
         public void SetRequestHeader(string name, string value) => headers[name] = value;
+        // Each request here is one HttpClient call that has already ended: nothing is left to release.
+        public void Dispose() { }
 
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
