@@ -97,7 +97,7 @@ namespace Futbol
             int i = 0;
             foreach (ButtonActions _button in buttonAnswers)
             {
-                i++;
+                if (buttonAnswers.IndexOf(_button) != correctIndex) i++;
 
                 if (i >= pregunta.options.Count)
                 {
