@@ -21,6 +21,7 @@ namespace Futbol {
                 options.Add(new Option(incorrect, false));
         }
 
+        [System.Serializable]
         public class Option 
         {
             public string text;

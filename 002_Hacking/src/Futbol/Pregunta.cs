@@ -12,6 +12,7 @@ public class Pregunta
     public string text; // Texto de la pregunta
     public List<Option> options; // Posibles respuestas
 
+    [System.Serializable]
     public class Option
     {
         public string text; // Texto de la opción
