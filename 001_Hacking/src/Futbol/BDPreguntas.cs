@@ -150,7 +150,7 @@ namespace Futbol
                         "G - G",
                         "J - GU",
                         "J - GÜ",
-                        "G - G",
+                        "J - J",
                         "G - J",
                     });
                         //PasQÜINEU-PasqUItaTS-PasQÜÍ-PasquINES-PasqUIÍ
