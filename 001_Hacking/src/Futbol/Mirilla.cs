@@ -282,7 +282,7 @@ namespace Futbol
 
             if (bonus.Count > 0)
             {
-                if (bonus.Count == 1)
+                if (bonus.Count == 1 && bonus[0].GetBonusPoints() < 0)
                 {
                     bonus[0].AnimBonus();
                     bonusTMPsToMove.Add(bonus[0].pointsTMP.gameObject);
