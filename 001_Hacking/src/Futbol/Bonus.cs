@@ -288,6 +288,7 @@ namespace Futbol
             SyncTextWithSpriteLayer text = GetComponentInChildren<SyncTextWithSpriteLayer>();
             if (bonusPoints <= 1)//Negativo
             {
+                isNegativePoints = true;
                 gameObject.layer = LayerMask.NameToLayer("Obstruction");
                 if (text != null)
                 {
