@@ -62,7 +62,6 @@ namespace Futbol
 
         public void SwitchTurn(bool _bonusMode)
         {
-            _bonusMode = !_bonusMode;
             //=====================BONUS_MODE===================//
             // IN BONUS MODE
             #region BonusStarts
