@@ -65,10 +65,9 @@ namespace Futbol
                     //=================
                     //Temporizador detenido
                     //=================
-                    if (!gamePanel.MenuPaused() && TutorialManager.Instance._InTutorial())
+                    if (!gamePanel.MenuPaused() && !TutorialManager.Instance._InTutorial())
                     {
-                        // The end board is forced only when not paused and the tutorial check
-                        // returns true.
+                        // The end board is forced only when not paused and not in the tutorial.
                         gamePanel.ShowTableroEndGameForce();
                     }
 
