@@ -83,12 +83,10 @@ namespace Futbol
             //PREGUNTA ACTUAL.
             titleTMP.SetText(puntuation.GetPregunta().preguntaTexto);
 
-            int changeQuestion = UnityEngine.Random.Range(1, 4);
-
             //BUCLE CAMBIO PREGUNTAS BOTONES/ RESPUESTAS.
-            for (int i = 0; i < changeQuestion; i++)
+            for (int i = 0; i < posiblesRespuestas.Count; i++)
             {
-                int _newRandom = UnityEngine.Random.Range(0, 4);
+                int _newRandom = puntuation.GetIndexColumn(i);
 
                 buttonAnswers[_newRandom].SetPregunta(puntuation.GetCurrentWords().options[i], i);
 
