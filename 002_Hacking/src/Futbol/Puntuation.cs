@@ -49,7 +49,7 @@ namespace Futbol
             }
 
             //2 estrella
-            if (((totalGoals != 0 && (float)(totalPoints / totalGoals) >= 2.8f) || (float)totalGoals >= 8f) && !StateProgress.actualProgression.FutbolColor.starsGained[1])
+            if (((totalGoals != 0 && (float)totalPoints / totalGoals >= 2.8f) || (float)totalGoals >= 8f) && !StateProgress.actualProgression.FutbolColor.starsGained[1])
             {                
                 // Either 8 goals or a points-per-goal ratio of at least 2.8 sets the second flag.
                 // The zero check guards the division.
@@ -131,14 +131,14 @@ namespace Futbol
             else
                 goals[actualTiradas].sprite = incorrectSpr;
 
-            // Advances the slot for the next shot. The brick bonus below is added on every shot
-            // once a threshold is met, so it accumulates.
+            // Advances the slot for the next shot. The brick bonus below is added once, on the
+            // goal that reaches each threshold.
             totalTiradas++;
 
             //Calculo del ladrillo como bonus
-            if (totalGoals >= 5)
+            if (isGoal && totalGoals == 5)
                 ObjectManager.totalMiniGamesBonus[0] += 2;
-            else if (totalGoals >= 3)
+            else if (isGoal && totalGoals == 3)
                 ObjectManager.totalMiniGamesBonus[0] += 1;
         }
 
@@ -227,8 +227,8 @@ namespace Futbol
                 {
                     ObjectManager.totalMiniGamesBonus.Add(StateProgress.actualProgression.FutbolColor.extraBonus);
 
-                    foreach (var item in StateProgress.actualProgression.FutbolColor.starsGained)
-                        StateProgress.actualProgression.FutbolColor.starsGained[0] = true;
+                    for (int i = 0; i < StateProgress.actualProgression.FutbolColor.starsGained.Length; i++)
+                        StateProgress.actualProgression.FutbolColor.starsGained[i] = true;
 
                     StateProgress.actualProgression.FutbolColor.passed = true;
                 }
