@@ -173,7 +173,8 @@ namespace Futbol
                 var pos = DirectioningArrow.GetActualFinalPos();
                 // Scaling by deltaTime keeps speed per second independent of frame rate. For
                 // example, 2.5 × 16.6 × 0.0166 ≈ 0.69 units in a 60 fps frame.
-                var speedMovement = calc * 16.6f * Time.deltaTime;
+                // The step never passes the target, so the arrow lands on it and the loop ends.
+                var speedMovement = Mathf.Min(calc * 16.6f * Time.deltaTime, Mathf.Abs(FuerzaPorArrow.GetActualFinalPos().x - pos.x));
 
                 if (pos.x < FuerzaPorArrow.GetActualFinalPos().x)
                     pos.x += speedMovement;
