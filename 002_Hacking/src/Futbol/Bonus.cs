@@ -74,6 +74,7 @@ namespace Futbol
 
             // Create a looping tween to change color
             SpriteRenderer spriteRenderer = GetComponent<SpriteRenderer>();
+            spriteRenderer.DOKill();
             spriteRenderer.DOColor(Color.green, _duracion / 5)
                 .SetLoops(-1, LoopType.Yoyo)
                 .SetEase(Ease.InOutSine).SetId("bonusColor");
@@ -89,7 +90,7 @@ namespace Futbol
             positionsList = _positions;
             transform.localScale = Vector3.one * _scale;
             transform.rotation = Quaternion.identity;
-            transform.DOMove(_positions[_positions.Count - 1].position, _duracion).SetEase(Ease.OutBack);
+            if (_positions.Count > 0) transform.DOMove(_positions[_positions.Count - 1].position, _duracion).SetEase(Ease.OutBack);
         }
 
         public void Config(List<Transform> _positions, float _duracionMove, Vector3 _iniScale, Vector3 _endScale, float _duracionScale, bool _startsBig)
@@ -110,7 +111,7 @@ namespace Futbol
             transform.DOScale(_startsBig ? iniScale : endScale, _duracionScale).SetEase(Ease.OutSine);
 
             //POSICIÓN
-            transform.DOMove(_positions[_positions.Count - 1].position, _duracionMove).SetEase(Ease.OutBack);
+            if (_positions.Count > 0) transform.DOMove(_positions[_positions.Count - 1].position, _duracionMove).SetEase(Ease.OutBack);
         }
 
         public void Config(Transform _position, Vector3 _iniScale, Vector3 _endScale, float _duracionScale, bool _startsBig, Quaternion _rotation)
