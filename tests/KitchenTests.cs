@@ -196,6 +196,34 @@ public class KitchenTests
         Assert.Equal("Plat 2", second.transform.parent.name);
     }
 
+    /// <summary>Frames until the ticket's countdown reaches its 40 s, as the ticket adds them up.</summary>
+    static int FramesLeft(Ticket ticket)
+    {
+        var time = (float)typeof(Ticket).GetField("time", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ticket);
+        int frames = 0;
+        for (; time < 40; frames++) time += Time.deltaTime;
+        return frames;
+    }
+
+    [Fact]
+    public void MealServedInTheLastFrameOfTheCountdownIsNotAlsoCountedLost()
+    {
+        StartRound();
+        Press("Recàrrega gratis");
+        var tickets = Object.FindObjectsOfType<Ticket>();
+        var meal = Make(tickets[0].meal.sprite.name, "Plat 1");
+        Player.Drag(Make(tickets[1].meal.sprite.name, "Plat 2"), tickets[1].gameObject);
+
+        // A drag takes 12 frames and lets go in the last, the frame the countdown runs out.
+        while (FramesLeft(tickets[0]) > 12) Engine.Frame();
+        Player.Drag(meal, tickets[0].gameObject);
+        Engine.Run(2);
+
+        Assert.Equal("2", Support.Text("Puntuacio/correctsNumTMP"));
+        Assert.Equal("0", Support.Text("Puntuacio/lostsNumTMP"));
+        Assert.Empty(Engine.Errors);
+    }
+
     [Fact]
     public void MealServedToATicketThatWantsItAndToOneThatWantsAnother()
     {

@@ -94,7 +94,7 @@ namespace MyKitchen
                 // The "00" format rounds, so 12.6 s left shows "13'".
                 timeTMP.text = (maxTime - time).ToString("00") + "'";
 
-                if (time >= maxTime)
+                if (runningTimer && time >= maxTime)
                 {
                     EndTicketTimer();
                     circleTimer.fillAmount = 1;
