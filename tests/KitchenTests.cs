@@ -382,4 +382,26 @@ public class KitchenTests
         Assert.Contains(phrase, Support.Text("PreguntaType3/listaEncontradasTMP"));
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void ExercisesLoadedAfterOthersShowAllTheirWordsAndOptionsOnly()
+    {
+        StartRound();
+        var type2 = Object.FindObjectOfType<PreguntaType2>();
+        int words;
+        Press("PreguntaType2/Carregar");
+        do { words = Ejercicios.palabrasType2.Count; Press("PreguntaType2/Carregar"); } while (Ejercicios.palabrasType2.Count <= words);
+        words = Ejercicios.palabrasType2.Count;
+        Press("PreguntaType2/Paraula " + words + "/Casella 1");
+        Assert.Contains(type2.GetSelectedAnswer(), a => a.Key == Support.Text("PreguntaType2/Paraula " + words));
+
+        var type3 = Object.FindObjectOfType<PreguntaType3>();
+        int options;
+        Press("PreguntaType3/Carregar");
+        do { options = Ejercicios.opcionesType3.Count; Press("PreguntaType3/Carregar"); } while (Ejercicios.opcionesType3.Count >= options);
+        Assert.Equal(Ejercicios.opcionesType3.Count, type3.buttonOptions.Count(b => b.gameObject.activeSelf));
+        Press("PreguntaType3/Opcio " + options);
+        Assert.Equal("", Support.Text("PreguntaType3/palabraActualTMP"));
+        Assert.Empty(Engine.Errors);
+    }
 }

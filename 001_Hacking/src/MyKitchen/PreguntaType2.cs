@@ -88,6 +88,7 @@ namespace MyKitchen
                     break;
                 }
 
+                textPreguntasTMPs[i2].gameObject.SetActive(true);
                 textPreguntasTMPs[i2].text = palabra.Key;
 
                 buttons = new List<Button>(textPreguntasTMPs[i2].GetComponentsInChildren<Button>());

@@ -82,7 +82,7 @@ namespace MyKitchen
             {
                 if (i >= buttonOptions.Count)
                 {
-                    return;
+                    break;
                 }
                 Button btn = buttonOptions[i];
                 botones.Add(btn);
@@ -92,6 +92,10 @@ namespace MyKitchen
                 btn.onClick.RemoveAllListeners();
                 btn.onClick.AddListener(() => AddOptionButtonAction(option));
                 i++;
+            }
+            for (; i < buttonOptions.Count; i++)
+            {
+                buttonOptions[i].gameObject.SetActive(false);
             }
 
             botones.Add(clearBtn);
