@@ -1117,7 +1117,7 @@ namespace MyKitchen
             opcionesType3 = new List<string>();
             correctasType3 = new List<string>();
             
-            int titleIndex = Random.Range(0, 3);
+            int titleIndex = Random.Range(0, 4);
             int ejercicioIndex;
             switch (titleIndex)
             {
