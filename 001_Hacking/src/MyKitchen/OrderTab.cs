@@ -179,10 +179,14 @@ namespace MyKitchen
         /// </summary>
         private void HideTextAnimation()
         {
-            inc1EndScaleBread = inc1Bread.transform.localScale;
-            inc1EndScaleBurguer = inc1Burguer.transform.localScale;
-            inc1EndScaleTomato = inc1Tomato.transform.localScale;
-            inc1EndScaleCheese = inc1Cheese.transform.localScale;
+            // Only the first call finds the texts at full scale; later calls find them shrunk to zero.
+            if (inc1EndScaleBread == Vector3.zero)
+            {
+                inc1EndScaleBread = inc1Bread.transform.localScale;
+                inc1EndScaleBurguer = inc1Burguer.transform.localScale;
+                inc1EndScaleTomato = inc1Tomato.transform.localScale;
+                inc1EndScaleCheese = inc1Cheese.transform.localScale;
+            }
 
             inc1Bread.transform.DOScale(0, 0);
             inc1Bread.transform.DOMove(new Vector3(textAnimPositionX.position.x, remainBreadTMP.transform.position.y, remainBreadTMP.transform.position.z), 0);
