@@ -21,7 +21,8 @@ namespace MyKitchen {
                     optionButton.GetComponent<Image> ().sprite.name ==
                     "star_select"
                 )
-                    return true;
+                    return MyKitchen.PreguntaType1.opciones.Contains (
+                        new KeyValuePair<string, bool> (optionButton.GetComponentInChildren<Text> ().text, true));
             }
 
             return false;
@@ -82,7 +83,7 @@ namespace MyKitchen {
                 ++options;
             }
             if (!atLeastOneCorrect) {
-                int randomIndex = Random.Range (0, buttonOptions1.Count);
+                int randomIndex = Random.Range (1, buttonOptions1.Count);
                 Button optionRandom = buttonOptions1[randomIndex];
                 optionRandom
                     .GetComponent<TMProRow> ()
@@ -93,7 +94,7 @@ namespace MyKitchen {
                         endCorrectaHtml
                     );
                 optionRandom.GetComponent<Image> ().sprite =
-                    Resources.starSelect;
+                    Resources.starNoSelect;
                 Button secondaryOptionButton = buttonOptions1[0];
                 secondaryOptionButton
                     .GetComponent<TMProRow> ()
@@ -118,8 +119,8 @@ namespace MyKitchen {
                     secondaryValue.Key;
                 secondaryOptionButton.GetComponentInChildren<Text> ().text =
                     originalValue.Key;
-                originalValue = new KeyValuePair<string, bool>(originalValue.Key, true);
-                secondaryValue = new KeyValuePair<string, bool>(secondaryValue.Key, false);
+                originalValue = new KeyValuePair<string, bool>(originalValue.Key, false);
+                secondaryValue = new KeyValuePair<string, bool>(secondaryValue.Key, true);
                 MyKitchen.PreguntaType1.opciones.Add (originalValue);
                 MyKitchen.PreguntaType1.opciones.Add (secondaryValue);
             }
