@@ -63,6 +63,7 @@ namespace MyKitchen {
                     puffFX.transform.position = this.transform.position;
                     puffFX.SetActive (true);
                     CutMeal (this.meal, true);
+                    SetOccuped (false);
                     GetComponent<DragControl> ().EnableDrag ();
                     GetComponent<AudioManager> ().StopSound ();
                     if (GameController.pauseTimer ||
@@ -128,9 +129,9 @@ namespace MyKitchen {
                 SequenceSD.mySequence = DOTween
                     .Sequence ()
                     .AppendInterval (time)
-                    .Append (transform.DOMove (SequenceSD.center, animationTime)
+                    .Append (SequenceSD.mealCutted.transform.DOMove (SequenceSD.center, animationTime)
                         .SetEase (Ease.InOutQuad))
-                    .Append (transform.DOMove (SequenceSD.mealOut, animationTime)
+                    .Append (SequenceSD.mealCutted.transform.DOMove (SequenceSD.mealOut, animationTime)
                         .SetEase (Ease.InOutQuad));
                 GetComponent<DragControl> ().EnableDrag ();
             }
