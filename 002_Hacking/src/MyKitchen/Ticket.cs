@@ -102,8 +102,8 @@ namespace MyKitchen {
         }
 
         IEnumerator RemoveMealTrash (GameObject _mealToRemove) {
-            SpriteRenderer imageMealPushed =
-                _mealToRemove.GetComponent<SpriteRenderer> ();
+            Transform imageMealPushed =
+                _mealToRemove.transform;
             Transform602 removeDish =
                 GameObject.FindGameObjectWithTag ("RemoveDish").GetComponent<Transform602> ();
             imageMealPushed.transform

@@ -138,9 +138,9 @@ public class TicketController : MonoBehaviour
                 // seconds. CanCreateTicket is not checked on this path.
                 StartCoroutine(TryingMultiTickets());
                 Debug.Log("Se ha creado el ticket");
-                // When this is the second active ticket, it is the one at index 1. It is sent
-                // straight back to disablePositionTicket, so the oldest ticket stays on display.
-                if(activesTicketsList.Count>1) activesTicketsList[1].transform.position=disablePositionTicket.position;
+                // A ticket created while another is active is sent straight back to
+                // disablePositionTicket, so the oldest ticket stays on display.
+                if(activesTicketsList.Count>1) ticket.transform.position=disablePositionTicket.position;
             }
         }
     }
