@@ -232,6 +232,8 @@ namespace MyKitchen {
 
         public static void ResumeTimer () {
             Time.timeScale = 1;
+            runningTimer = true;
+            pauseTimer = false;
         }
 
         public void IncrementTime (int inc) {

@@ -91,12 +91,13 @@ namespace MyKitchen {
                 SpriteRenderer spriteRenderer =
                     SequenceSD.mealToEnd.GetComponent<SpriteRenderer> ();
                 spriteRenderer.sortingLayerName = "Meal";
-                transform.DOKill (false);
+                GameObject mealToEnd = SequenceSD.mealToEnd;
+                transform.DOKill (true);
                 transform.GetChild (0).DOKill (false);
                 transform.GetChild (0).GetComponent<Animation> ().Stop ();
                 transform.DORotate (new Vector3 (0, 0, 0), animationTime)
                     .SetEase (Ease.InOutQuad)
-                    .OnComplete (() => Destroy (SequenceSD.mealToEnd));
+                    .OnComplete (() => Destroy (mealToEnd));
                 puffFX.transform.position = this.transform.position;
                 puffFX.SetActive (true);
             }
