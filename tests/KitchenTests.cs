@@ -196,6 +196,34 @@ public class KitchenTests
         Assert.Equal("Plat 2", second.transform.parent.name);
     }
 
+    /// <summary>Frames until the ticket's countdown reaches its 40 s, as the ticket adds them up.</summary>
+    static int FramesLeft(Ticket ticket)
+    {
+        var time = (float)typeof(Ticket).GetField("time", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ticket);
+        int frames = 0;
+        for (; time < 40; frames++) time += Time.deltaTime;
+        return frames;
+    }
+
+    [Fact]
+    public void MealServedInTheLastFrameOfTheCountdownIsNotAlsoCountedLost()
+    {
+        StartRound();
+        Press("Recàrrega gratis");
+        var tickets = Object.FindObjectsOfType<Ticket>();
+        var meal = Make(tickets[0].meal.sprite.name, "Plat 1");
+        Player.Drag(Make(tickets[1].meal.sprite.name, "Plat 2"), tickets[1].gameObject);
+
+        // A drag takes 12 frames and lets go in the last, the frame the countdown runs out.
+        while (FramesLeft(tickets[0]) > 12) Engine.Frame();
+        Player.Drag(meal, tickets[0].gameObject);
+        Engine.Run(2);
+
+        Assert.Equal("2", Support.Text("Puntuacio/correctsNumTMP"));
+        Assert.Equal("0", Support.Text("Puntuacio/lostsNumTMP"));
+        Assert.Empty(Engine.Errors);
+    }
+
     [Fact]
     public void MealServedToATicketThatWantsItAndToOneThatWantsAnother()
     {
@@ -352,6 +380,28 @@ public class KitchenTests
         Press("PreguntaType3/Comprovar");
         Assert.StartsWith("1\\", Support.Text("PreguntaType3/numEncontradasTMP"));
         Assert.Contains(phrase, Support.Text("PreguntaType3/listaEncontradasTMP"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void ExercisesLoadedAfterOthersShowAllTheirWordsAndOptionsOnly()
+    {
+        StartRound();
+        var type2 = Object.FindObjectOfType<PreguntaType2>();
+        int words;
+        Press("PreguntaType2/Carregar");
+        do { words = Ejercicios.palabrasType2.Count; Press("PreguntaType2/Carregar"); } while (Ejercicios.palabrasType2.Count <= words);
+        words = Ejercicios.palabrasType2.Count;
+        Press("PreguntaType2/Paraula " + words + "/Casella 1");
+        Assert.Contains(type2.GetSelectedAnswer(), a => a.Key == Support.Text("PreguntaType2/Paraula " + words));
+
+        var type3 = Object.FindObjectOfType<PreguntaType3>();
+        int options;
+        Press("PreguntaType3/Carregar");
+        do { options = Ejercicios.opcionesType3.Count; Press("PreguntaType3/Carregar"); } while (Ejercicios.opcionesType3.Count >= options);
+        Assert.Equal(Ejercicios.opcionesType3.Count, type3.buttonOptions.Count(b => b.gameObject.activeSelf));
+        Press("PreguntaType3/Opcio " + options);
+        Assert.Equal("", Support.Text("PreguntaType3/palabraActualTMP"));
         Assert.Empty(Engine.Errors);
     }
 }
