@@ -354,6 +354,7 @@ public class HackingTests
         Engine.Run(1.5f);
         Assert.True(Find("Panel X/Alerta").activeSelf);
 
+        UnityEngine.Random.InitState(1);
         Press("Defensar");
         var lines = Find("Linies").GetComponentsInChildren<LineController>();
         Assert.True(Engine.RunUntil(() => lines.Any(l => l.squares[0].color == Hex("#B21F1F")), 5));
@@ -363,6 +364,8 @@ public class HackingTests
 
         Assert.All(attacked.squares, s => Assert.Equal(Hex("#14672D"), s.color));
         Assert.True(Engine.RunUntil(() => lines.Any(l => !l.button.interactable && l.button.image.color == Hex("#B21F1F")), 10));
+        Engine.Run(30);
+        Assert.Equal(lines.Count(l => !l.button.interactable), Find("Panel X").GetComponent<PanelXController>().brokenLines);
     }
 
     [Fact]

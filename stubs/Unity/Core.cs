@@ -189,6 +189,7 @@ namespace UnityEngine
             var m = Engine.FindMethod(GetType(), methodName, 0);
             return m == null ? null : StartCoroutine((IEnumerator)m.Invoke(this, null));
         }
+        public void StopCoroutine(Coroutine routine) => Engine.StopCoroutine(routine);
     }
 
     public class Transform : Component, IEnumerable

@@ -332,6 +332,8 @@ namespace UnityEngine
             foreach (var c in coroutines.Where(c => c.owner == owner).ToList()) Finish(c);
         }
 
+        internal static void StopCoroutine(Coroutine c) { if (c != null) Finish(c); }
+
         static void Finish(Coroutine c) { c.done = true; coroutines.Remove(c); }
 
         static void RunCoroutines(bool endOfFrame)

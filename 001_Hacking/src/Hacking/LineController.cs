@@ -16,6 +16,7 @@ namespace Hacking
         public Button button;
 
         public bool lineOk = true;
+        private Coroutine attack;
 
         void Start()
         {
@@ -57,7 +58,7 @@ namespace Hacking
         {
             if (lineOk)
             {
-                StartCoroutine(Atack());
+                attack = StartCoroutine(Atack());
                 return true;
             }
             return false;
@@ -65,6 +66,7 @@ namespace Hacking
         
         public void StopAttack()
         {
+            if (attack != null) StopCoroutine(attack);
             StartCoroutine(StopAttackEffect());
         }
 
