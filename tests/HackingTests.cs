@@ -387,6 +387,22 @@ public class HackingTests
     }
 
     [Fact]
+    public void LetterEffectsEndWithTheWholeText()
+    {
+        ToHacking(1);
+        var login = Find("Login/Titol").GetComponent<TextAnimation>();
+        login.charsQuantity = 2;
+        login.TypeWritterStandar();
+        Find("Marcador/Titol").GetComponent<TextAnimation>().FadeInLetters();
+        Engine.Run(5);
+
+        Assert.Equal("HACK-OS login", Support.Text("Login/Titol"));
+        Assert.Equal("SCOREBOARD", Support.Text("Marcador/Titol"));
+        Assert.All(Find("Marcador/Titol").GetComponent<TMPro.TMP_Text>().textInfo.meshInfo[0].colors32, c => Assert.Equal(255, c.a));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void InfoButtonShowsWindow4ForAWhile()
     {
         ToHacking(1);

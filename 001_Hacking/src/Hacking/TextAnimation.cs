@@ -206,8 +206,6 @@ namespace Hacking
             TMP_TextInfo textInfo = textMesh.textInfo;
             int characterCount = textInfo.characterCount;
 
-            textMesh.text = "";
-
             // Set the alpha of each character to 0
             for (int i = 0; i < characterCount; i++)
             {
@@ -225,6 +223,7 @@ namespace Hacking
                     vertexColors[vertexIndex + j].a = 0;
                 }
             }
+            textMesh.UpdateVertexData(TMP_VertexDataUpdateFlags.Colors32);
 
             yield return new WaitForSeconds(0.5f);
 
@@ -418,9 +417,9 @@ namespace Hacking
                 string fullText = allCode[i];
                 string currentText = "";
 
-                for (int a = 0; a <= fullText.Length; a++)
+                for (int a = 0; a <= fullText.Length + charsQuantity; a++)
                 {
-                    currentText = fullText.Substring(0, a);
+                    currentText = fullText.Substring(0, Mathf.Min(a, fullText.Length));
                     textMesh.text = currentText;
                     a += charsQuantity;
 
@@ -451,9 +450,9 @@ namespace Hacking
             string fullText = codeBackUpStandar;
             string currentText = "";
 
-            for (int a = 0; a <= fullText.Length; a++)
+            for (int a = 0; a <= fullText.Length + charsQuantity; a++)
             {
-                currentText = fullText.Substring(0, a);
+                currentText = fullText.Substring(0, Mathf.Min(a, fullText.Length));
                 textMesh.text = currentText;
                 a+= charsQuantity;
 
