@@ -191,9 +191,8 @@ namespace Hacking
 
             for (int i = 0; i < textComponent.textInfo.characterCount; ++i)
             {
-                vertexColors[i * 3].a = 0;
-                vertexColors[i * 3 + 1].a = 0;
-                vertexColors[i * 3 + 2].a = 0;
+                if (textInfo.characterInfo[i].isVisible)
+                    for (int j = 0; j < 4; j++) vertexColors[textInfo.characterInfo[i].vertexIndex + j].a = 0;
             }
 
             // Actualiza el mesh con los nuevos colores de los vértices
@@ -205,9 +204,8 @@ namespace Hacking
 
             for (int i = middleIndex; i < textComponent.textInfo.characterCount; ++i)
             {
-                vertexColors[i * 3].a = 255;
-                vertexColors[i * 3 + 1].a = 255;
-                vertexColors[i * 3 + 2].a = 255;
+                if (textInfo.characterInfo[i].isVisible)
+                    for (int j = 0; j < 4; j++) vertexColors[textInfo.characterInfo[i].vertexIndex + j].a = 255;
 
                 textComponent.textInfo.meshInfo[0].mesh.colors32 = vertexColors;
                 textComponent.UpdateVertexData(TMP_VertexDataUpdateFlags.Colors32);
@@ -218,9 +216,8 @@ namespace Hacking
 
             for (int i = middleIndex - 1; i >= 0; --i)
             {
-                vertexColors[i * 3].a = 255;
-                vertexColors[i * 3 + 1].a = 255;
-                vertexColors[i * 3 + 2].a = 255;
+                if (textInfo.characterInfo[i].isVisible)
+                    for (int j = 0; j < 4; j++) vertexColors[textInfo.characterInfo[i].vertexIndex + j].a = 255;
 
                 textComponent.textInfo.meshInfo[0].mesh.colors32 = vertexColors;
                 textComponent.UpdateVertexData(TMP_VertexDataUpdateFlags.Colors32);
@@ -243,9 +240,8 @@ namespace Hacking
 
             for (int i = 0; i < textComponent.textInfo.characterCount; ++i)
             {
-                vertexColors[i * 3].a = 255;
-                vertexColors[i * 3 + 1].a = 255;
-                vertexColors[i * 3 + 2].a = 255;
+                if (textInfo.characterInfo[i].isVisible)
+                    for (int j = 0; j < 4; j++) vertexColors[textInfo.characterInfo[i].vertexIndex + j].a = 255;
             }
 
             textInfo.meshInfo[0].mesh.colors32 = vertexColors;
@@ -256,9 +252,8 @@ namespace Hacking
 
             for (int i = middleIndex; i < textComponent.textInfo.characterCount; ++i)
             {
-                vertexColors[i * 3].a = 0;
-                vertexColors[i * 3 + 1].a = 0;
-                vertexColors[i * 3 + 2].a = 0;
+                if (textInfo.characterInfo[i].isVisible)
+                    for (int j = 0; j < 4; j++) vertexColors[textInfo.characterInfo[i].vertexIndex + j].a = 0;
 
                 textComponent.textInfo.meshInfo[0].mesh.colors32 = vertexColors;
                 textComponent.UpdateVertexData(TMP_VertexDataUpdateFlags.Colors32);
@@ -268,9 +263,8 @@ namespace Hacking
 
             for (int i = middleIndex - 1; i >= 0; --i)
             {
-                vertexColors[i * 3].a = 0;
-                vertexColors[i * 3 + 1].a = 0;
-                vertexColors[i * 3 + 2].a = 0;
+                if (textInfo.characterInfo[i].isVisible)
+                    for (int j = 0; j < 4; j++) vertexColors[textInfo.characterInfo[i].vertexIndex + j].a = 0;
 
                 textComponent.textInfo.meshInfo[0].mesh.colors32 = vertexColors;
                 textComponent.UpdateVertexData(TMP_VertexDataUpdateFlags.Colors32);
@@ -292,7 +286,7 @@ namespace Hacking
             int index = 0;
             for (int i = 0; i < lenth; i++)
             {
-                if (index == waitEverySoOften)
+                if (index == textQuantity)
                 {
                     yield return new WaitForSeconds(waitEverySoOften);
                     index = 0;
