@@ -38,6 +38,7 @@ namespace Hacking {
             StartCoroutine(AttackIE());
 
             IEnumerator AttackIE() {
+                result = true;
 
                 foreach (SpriteRenderer o in squares) {
                     StartCoroutine(MyWait(0.1f));
@@ -53,7 +54,6 @@ namespace Hacking {
 
 
                 underAttack = true;
-                result = true;
 
             }
 
@@ -62,7 +62,7 @@ namespace Hacking {
 
 
         public void StopAttack() {
-            StopCoroutine(Atack());
+            StopAllCoroutines();
 
             foreach (SpriteRenderer o in squares) {
                 StartCoroutine(MyWait(1));
