@@ -25,6 +25,7 @@ namespace Hacking{
             }
             newString += "</mspace>";
             palabraTexto.text = newString;
+            palabraActual = _newWord;
         }
 
         public void SetPalabra(string _oculta, string _visible) {
