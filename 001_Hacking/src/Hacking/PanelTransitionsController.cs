@@ -432,7 +432,7 @@ namespace Hacking
             background.SetActive(false);
 
             //Dar efecto
-            Utilidades.CrtOpenEffect(ventana4);
+            Utilidades.CrtCloseEffect(ventana4);
             yield return new WaitForSeconds(0.1f);
 
             //Cerar todo
@@ -460,7 +460,7 @@ namespace Hacking
             background.SetActive(false);
 
             //Dar efecto
-            Utilidades.CrtOpenEffect(ventana5);
+            Utilidades.CrtCloseEffect(ventana5);
             yield return new WaitForSeconds(0.1f);
 
             //Cerar todo
@@ -483,7 +483,7 @@ namespace Hacking
             background.SetActive(false);
 
             //Dar efecto
-            Utilidades.CrtOpenEffect(ventana5);
+            Utilidades.CrtCloseEffect(ventana5);
             yield return new WaitForSeconds(0.1f);
 
             //Cerar todo
@@ -628,6 +628,7 @@ namespace Hacking
             ventana1.SetActive(false);
             ventana1B.SetActive(false);
             ventana2.SetActive(false);
+            ventana2B.SetActive(false);
             ventana3.SetActive(false);
             ventana4.SetActive(false);
             ventana5.SetActive(false);
