@@ -65,6 +65,7 @@ namespace Hacking
             while (attackOn)
             {
                 yield return new WaitForSeconds(time - 0.5f);
+                if (!attackOn) break;
 
                 int ranNum = UnityEngine.Random.Range(0, lines.Count);
 
@@ -73,7 +74,7 @@ namespace Hacking
                 }
                 
 
-                if (actualAttacks > totalAttacks)
+                if (actualAttacks >= totalAttacks)
                 {
                     attackOn = false;
                     Debug.Log("Ataque Superado");
