@@ -38,6 +38,7 @@ namespace Hacking
 
         private void ValidateFunctions()
         {
+            validate.GetComponent<Button>().interactable = false;
             StartCoroutine(DelegateCoroutine());
         }
 
