@@ -354,6 +354,7 @@ public class HackingTests
         Engine.Run(1.5f);
         Assert.True(Find("Panel X/Alerta").activeSelf);
 
+        UnityEngine.Random.InitState(1);
         Press("Defensar");
         var lines = Find("Linies").GetComponentsInChildren<LineController>();
         Assert.True(Engine.RunUntil(() => lines.Any(l => l.squares[0].color == Hex("#B21F1F")), 5));
@@ -363,6 +364,8 @@ public class HackingTests
 
         Assert.All(attacked.squares, s => Assert.Equal(Hex("#14672D"), s.color));
         Assert.True(Engine.RunUntil(() => lines.Any(l => !l.button.interactable && l.button.image.color == Hex("#B21F1F")), 10));
+        Engine.Run(30);
+        Assert.Equal(lines.Count(l => !l.button.interactable), Find("Panel X").GetComponent<PanelXController>().brokenLines);
     }
 
     [Fact]
@@ -381,6 +384,22 @@ public class HackingTests
         Assert.Contains("<color=", Support.Text("Binari"));
         Assert.Contains(Find("Grafica").GetComponentsInChildren<Bar>(), b => b.transform.localScale.y > 1);
         Assert.True(Engine.RunUntil(() => !before.SequenceEqual(circles.Select(c => c.color)), 120));
+    }
+
+    [Fact]
+    public void LetterEffectsEndWithTheWholeText()
+    {
+        ToHacking(1);
+        var login = Find("Login/Titol").GetComponent<TextAnimation>();
+        login.charsQuantity = 2;
+        login.TypeWritterStandar();
+        Find("Marcador/Titol").GetComponent<TextAnimation>().FadeInLetters();
+        Engine.Run(5);
+
+        Assert.Equal("HACK-OS login", Support.Text("Login/Titol"));
+        Assert.Equal("SCOREBOARD", Support.Text("Marcador/Titol"));
+        Assert.All(Find("Marcador/Titol").GetComponent<TMPro.TMP_Text>().textInfo.meshInfo[0].colors32, c => Assert.Equal(255, c.a));
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
