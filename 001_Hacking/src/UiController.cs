@@ -128,9 +128,7 @@ public class UiController : MonoBehaviour
             txt_fasesEdf.text = fase.ToString() + "/" + fasestotals.ToString();
         }
         img_estadoEdf.GetComponent<Image>().sprite = building.GetNextStateSprite();
-        string cost = "";
-        cost = building.GetNextStateCost().ToString();
-        txt_costeEdf.text = cost;
+        txt_costeEdf.text = building.GetNextStateCost().ToString();
 
         if (building.CanBeUpdated())
         {
