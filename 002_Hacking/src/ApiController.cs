@@ -167,7 +167,7 @@ ValidateLogUnity(actProgressionTemp) + " | " + "user_name: " + userName + " | " 
         string urlAPI = "http://localhost:3000/" + dataApi.access_token + "/grade";
         // Sends the ActivityResultGrade JSON to the grade path under the access token; failures
         // are only logged.
-        UnityWebRequest www2 = UnityWebRequest.Put(urlAPI, JsonConvert.SerializeObject(activity).ToString());
+        UnityWebRequest www2 = UnityWebRequest.Put(urlAPI, JsonConvert.SerializeObject(activity));
         www2.certificateHandler = new AcceptAllCertificatesSignedWithASpecificKeyPublicKey();
         www2.SetRequestHeader("Content-Type", "application/json");
         yield return www2.SendWebRequest();

@@ -25,7 +25,7 @@ public class StudentDetails : MonoBehaviour
         teacherControls = _teacherControls;
 
         // Keeps the first word of name, then surnames; a null name throws.
-        nameTMP.text = _student.name.Split(" ").First().ToString() + " " + _student.surnames;
+        nameTMP.text = _student.name.Split(" ").First() + " " + _student.surnames;
 
         classTMP.text = _student.classroom;
 
