@@ -24,8 +24,7 @@ public class Wallet : MonoBehaviour
 
     public static bool HaveEnoughCoinsToBuy(int _coinsToSpend)
     {
-        bool haveCoins = coins >= _coinsToSpend;
-        return haveCoins;
+        return coins >= _coinsToSpend;
     }
 
     /// <summary>
