@@ -229,11 +229,11 @@ public class CityController : MonoBehaviour
                 {
                     // The second-to-last entry of buildingObjects is the one shown at state 1 when
                     // this building reaches 3, so list order must keep it there.
-                    GameObject TEMPobject_temp;
-                    TEMPobject_temp = buildingObjects[buildingObjects.Count-2];
-                    TEMPobject_temp.SetActive(true);
-                    TEMPobject_temp.GetComponent<Building>().InitState(1);
-                    totalPopulation += TEMPobject_temp.GetComponent<Building>().populationValue;
+                    GameObject extraBuilding;
+                    extraBuilding = buildingObjects[buildingObjects.Count-2];
+                    extraBuilding.SetActive(true);
+                    extraBuilding.GetComponent<Building>().InitState(1);
+                    totalPopulation += extraBuilding.GetComponent<Building>().populationValue;
                     totalCasas += 1;
                 }
 
