@@ -40,7 +40,7 @@ namespace Futbol
 
             //1 estrella
             #region 
-            if ((float)totalGoals >= 4.5f && !StateProgress.actualProgression.FutbolColor.starsGained[0])
+            if (totalGoals >= 4.5f && !StateProgress.actualProgression.FutbolColor.starsGained[0])
             {
                 // With integer goals, 4.5 means 5 or more. The flag is written to saved
                 // progression and never cleared here.
@@ -49,7 +49,7 @@ namespace Futbol
             }
 
             //2 estrella
-            if (((totalGoals != 0 && (float)totalPoints / totalGoals >= 2.8f) || (float)totalGoals >= 8f) && !StateProgress.actualProgression.FutbolColor.starsGained[1])
+            if (((totalGoals != 0 && (float)totalPoints / totalGoals >= 2.8f) || totalGoals >= 8f) && !StateProgress.actualProgression.FutbolColor.starsGained[1])
             {                
                 // Either 8 goals or a points-per-goal ratio of at least 2.8 sets the second flag.
                 // The zero check guards the division.
