@@ -20,8 +20,7 @@ namespace Futbol
             timeText.gameObject.SetActive(true);
             isRunning = true;
             this.duration = 60;
-            float lifetime = this.duration;
-            StartCoroutine(Contador(lifetime));
+            StartCoroutine(Contador(this.duration));
         }
 
         public void EnableTime()
