@@ -75,8 +75,8 @@ namespace Hacking
         /// <param name="fadeTime"></param>
         public static void InTransitionFast(GameObject panel, float fadeTime)
         {
-            CanvasGroup canvasG = panel.GetComponent<CanvasGroup>() as CanvasGroup;
-            RectTransform rectT = panel.GetComponent<RectTransform>() as RectTransform;
+            CanvasGroup canvasG = panel.GetComponent<CanvasGroup>();
+            RectTransform rectT = panel.GetComponent<RectTransform>();
 
             rectT.transform.localPosition = new Vector3(0, -1000, 0);
             rectT.DOAnchorPos(new Vector2(0f, 0f), fadeTime, false).SetEase(Ease.InOutBack);
@@ -91,8 +91,8 @@ namespace Hacking
         /// <param name="fadeTime"></param>
         public static void OutTransitionFast(GameObject panel, float fadeTime)
         {
-            CanvasGroup canvasG = panel.GetComponent<CanvasGroup>() as CanvasGroup;
-            RectTransform rectT = panel.GetComponent<RectTransform>() as RectTransform;
+            CanvasGroup canvasG = panel.GetComponent<CanvasGroup>();
+            RectTransform rectT = panel.GetComponent<RectTransform>();
 
             rectT.transform.localPosition = new Vector3(0f, 0f, 0f);
 
