@@ -63,7 +63,6 @@ namespace Hacking
             miniPanel.SetActive(true);
             Utilidades.CrtOpenEffect(miniPanel);
             letterPosition = _letterPosition;
-            letterPosition = _letterPosition;
         }
 
         public void SetLetterOnPosition(string letter)
