@@ -97,11 +97,10 @@ namespace Hacking
         private string DesEncryptWord(string word)
         {
             string result = "";
-            string _word = word;
 
-            for (int z = 0; z < _word.Length; z++)
+            for (int z = 0; z < word.Length; z++)
             {
-                char letter = _word[z];
+                char letter = word[z];
 
                 if (letter.Equals(uno)) result += $"{unoButton}";
                 else if (letter.Equals(dos)) result += $"{dosButton}";
@@ -117,11 +116,10 @@ namespace Hacking
         private string EncryptWord(string word)
         {
             string result = "";
-            string _word = word;
 
-            for (int z = 0; z < _word.Length; z++)
+            for (int z = 0; z < word.Length; z++)
             {
-                char letter = _word[z];
+                char letter = word[z];
 
                 if (letter == unoCode) result += $"1";
                 else if (letter == dosCode) result += $"2";
