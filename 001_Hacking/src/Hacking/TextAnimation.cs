@@ -484,17 +484,17 @@ namespace Hacking
         {
             public static List<string> DivideString(string input, int chunkSize)
             {
-                List<string> kanjiTest = new List<string>();
+                List<string> chunks = new List<string>();
 
                 for (int i = 0; i < input.Length; i += chunkSize)
                 {
                     int currentChunkSize = Mathf.Min(chunkSize, input.Length - i);
                     string chunk = input.Substring(i, currentChunkSize);
 
-                    kanjiTest.Add(chunk);
+                    chunks.Add(chunk);
                 }
 
-                return kanjiTest;
+                return chunks;
             }
         }
 
