@@ -41,27 +41,27 @@ namespace MyKitchen
                     break;
                 case TypeMeal.Bread:
                     nameTMP.text = BREAD_NAME;
-                    packTMP.text = string.Format("{0} Uds", 4);
+                    packTMP.text = string.Format("{0} Uds", OrderTab.BREAD_UNITS_X_PACK);
                     break;
                 case TypeMeal.Burguer:
                     nameTMP.text = BURGUER_NAME;
-                    packTMP.text = string.Format("{0} Uds", 2);
+                    packTMP.text = string.Format("{0} Uds", OrderTab.BURGUER_UNITS_X_PACK);
                     break;
                 case TypeMeal.Tomato:
                     nameTMP.text = TOMATO_NAME;
-                    packTMP.text = string.Format("{0} Uds", 4);
+                    packTMP.text = string.Format("{0} Uds", OrderTab.TOMATO_UNITS_X_PACK);
                     break;
                 case TypeMeal.Cheese:
                     nameTMP.text = CHEESE_NAME;
-                    packTMP.text = string.Format("{0} Uds", 4);
+                    packTMP.text = string.Format("{0} Uds", OrderTab.CHEESE_UNITS_X_PACK);
                     break;
                 case TypeMeal.Letuce:
                     nameTMP.text = LETUCE_NAME;
-                    packTMP.text = string.Format("{0} Uds", 4);
+                    packTMP.text = string.Format("{0} Uds", OrderTab.LETUCE_UNITS_X_PACK);
                     break;
                 case TypeMeal.Onion:
                     nameTMP.text = ONION_NAME;
-                    packTMP.text = string.Format("{0} Uds", 4);
+                    packTMP.text = string.Format("{0} Uds", OrderTab.ONION_UNITS_X_PACK);
                     break;
                 default:
                     break;
