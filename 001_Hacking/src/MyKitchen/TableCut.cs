@@ -53,7 +53,7 @@ namespace MyKitchen
             }
 
             numOfClicksToCut++;
-            circleProgress.fillAmount = (float)numOfClicksToCut / (float)maxNumOfClicksToCut;
+            circleProgress.fillAmount = (float)numOfClicksToCut / maxNumOfClicksToCut;
             if (numOfClicksToCut == maxNumOfClicksToCut)
             {
                 StartCoroutine(CutIngredientAction());
