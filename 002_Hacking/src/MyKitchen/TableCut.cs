@@ -99,17 +99,17 @@ namespace MyKitchen {
                 SequenceSD.offPos =
                     GameObject.FindGameObjectWithTag ("OffPos").transform.position;
                 if (_mealToCut.typeMeal == MealStatus.TypeMeal.BREAD) {
-                    SequenceSD.mealCutted = (GameObject) Instantiate (Resources.bread, SequenceSD.offPos, transform.rotation);
+                    SequenceSD.mealCutted = Instantiate (Resources.bread, SequenceSD.offPos, transform.rotation);
                 } else if (_mealToCut.typeMeal == MealStatus.TypeMeal.BURGUER) {
-                    SequenceSD.mealCutted = (GameObject) Instantiate (Resources.burguer, SequenceSD.offPos, transform.rotation);
+                    SequenceSD.mealCutted = Instantiate (Resources.burguer, SequenceSD.offPos, transform.rotation);
                 } else if (_mealToCut.typeMeal == MealStatus.TypeMeal.TOMATO) {
-                    SequenceSD.mealCutted = (GameObject) Instantiate (Resources.tomatoSliced, SequenceSD.offPos, transform.rotation);
+                    SequenceSD.mealCutted = Instantiate (Resources.tomatoSliced, SequenceSD.offPos, transform.rotation);
                 } else if (_mealToCut.typeMeal == MealStatus.TypeMeal.CHEESE) {
-                    SequenceSD.mealCutted = (GameObject) Instantiate (Resources.cheeseSliced, SequenceSD.offPos, transform.rotation);
+                    SequenceSD.mealCutted = Instantiate (Resources.cheeseSliced, SequenceSD.offPos, transform.rotation);
                 } else if (_mealToCut.typeMeal == MealStatus.TypeMeal.LETUCE) {
-                    SequenceSD.mealCutted = (GameObject) Instantiate (Resources.letuceSliced, SequenceSD.offPos, transform.rotation);
+                    SequenceSD.mealCutted = Instantiate (Resources.letuceSliced, SequenceSD.offPos, transform.rotation);
                 } else if (_mealToCut.typeMeal == MealStatus.TypeMeal.ONION) {
-                    SequenceSD.mealCutted = (GameObject) Instantiate (Resources.onionSliced, SequenceSD.offPos, transform.rotation);
+                    SequenceSD.mealCutted = Instantiate (Resources.onionSliced, SequenceSD.offPos, transform.rotation);
                 } else if (
                     _mealToCut.typeMeal == MealStatus.TypeMeal.TOMATO_SLICED ||
                     _mealToCut.typeMeal == MealStatus.TypeMeal.CHEESE_SLICED ||

@@ -10,82 +10,82 @@ namespace MyKitchen {
             if (_mealToRemove.typeMeal != MealStatus.TypeMeal.EMPTY) {
                 if (_mealToRemove.typeMeal == MealStatus.TypeMeal.BREAD) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.bread, transform.position, transform.rotation);
+                        Instantiate (Resources.bread, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.BURGUER) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.burguer, transform.position, transform.rotation);
+                        Instantiate (Resources.burguer, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.TOMATO) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.tomato, transform.position, transform.rotation);
+                        Instantiate (Resources.tomato, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.CHEESE) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.cheese, transform.position, transform.rotation);
+                        Instantiate (Resources.cheese, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.LETUCE) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.letuce, transform.position, transform.rotation);
+                        Instantiate (Resources.letuce, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.ONION) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.onion, transform.position, transform.rotation);
+                        Instantiate (Resources.onion, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.TOMATO_SLICED) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.tomatoSliced, transform.position, transform.rotation);
+                        Instantiate (Resources.tomatoSliced, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.CHEESE_SLICED) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.cheeseSliced, transform.position, transform.rotation);
+                        Instantiate (Resources.cheeseSliced, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.LETUCE_SLICED) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.letuceSliced, transform.position, transform.rotation);
+                        Instantiate (Resources.letuceSliced, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.ONION_SLICED) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.onionSliced, transform.position, transform.rotation);
+                        Instantiate (Resources.onionSliced, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.BREAD_BURGUER) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.breadBurguerEnded, transform.position, transform.rotation);
+                        Instantiate (Resources.breadBurguerEnded, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.BREAD_CHEESE) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.breadCheeseEnded, transform.position, transform.rotation);
+                        Instantiate (Resources.breadCheeseEnded, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.BREAD_TOMATO) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.breadTomatoEnded, transform.position, transform.rotation);
+                        Instantiate (Resources.breadTomatoEnded, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.BURGUER_BURGUER) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.burguerBurguerEnded, transform.position, transform.rotation);
+                        Instantiate (Resources.burguerBurguerEnded, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.BURGUER_TOMATO) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.burguerTomatoEnded, transform.position, transform.rotation);
+                        Instantiate (Resources.burguerTomatoEnded, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.BURGUER_CHEESE) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.burguerCheeseEnded, transform.position, transform.rotation);
+                        Instantiate (Resources.burguerCheeseEnded, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.TOMATO_CHEESE) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.tomatoCheeseEnded, transform.position, transform.rotation);
+                        Instantiate (Resources.tomatoCheeseEnded, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.BREAD_BURGUER_BURGUER) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.breadBurguerBurguerEnded, transform.position, transform.rotation);
+                        Instantiate (Resources.breadBurguerBurguerEnded, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.BREAD_BURGUER_CHEESE) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.breadBurguerCheeseEnded, transform.position, transform.rotation);
+                        Instantiate (Resources.breadBurguerCheeseEnded, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.BREAD_BURGUER_TOMATO) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.breadBurguerTomatoEnded, transform.position, transform.rotation);
+                        Instantiate (Resources.breadBurguerTomatoEnded, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.BURGUER_BURGUER_CHEESE) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.burguerBurguerCheeseEnded, transform.position, transform.rotation);
+                        Instantiate (Resources.burguerBurguerCheeseEnded, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.BURGUER_BURGUER_TOMATO) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.burguerBurguerTomatoEnded, transform.position, transform.rotation);
+                        Instantiate (Resources.burguerBurguerTomatoEnded, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.BREAD_BURGUER_BURGUER_CHEESE) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.breadBurguerBurguerCheeseEnded, transform.position, transform.rotation);
+                        Instantiate (Resources.breadBurguerBurguerCheeseEnded, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.BREAD_BURGUER_BURGUER_TOMATO) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.breadBurguerBurguerTomatoEnded, transform.position, transform.rotation);
+                        Instantiate (Resources.breadBurguerBurguerTomatoEnded, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.BREAD_BURGUER_TOMATO_CHEESE) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.breadBurguerTomatoCheeseEnded, transform.position, transform.rotation);
+                        Instantiate (Resources.breadBurguerTomatoCheeseEnded, transform.position, transform.rotation);
                 } else if (_mealToRemove.typeMeal == MealStatus.TypeMeal.BURGUER_SOSPECHOSA) {
                     SequenceSD.mealToEnd =
-                        (GameObject) Instantiate (Resources.burguerSospechosaEnded, transform.position, transform.rotation);
+                        Instantiate (Resources.burguerSospechosaEnded, transform.position, transform.rotation);
                 }
                 SequenceSD.mealToEnd.transform.localScale = new Vector2 (2, 2);
                 SpriteRenderer spriteRenderer =

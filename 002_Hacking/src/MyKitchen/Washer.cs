@@ -38,7 +38,7 @@ namespace MyKitchen {
         public void GetADishDirty () {
             if (HaveDisherToClean ()) {
                 float animationTime = 0.3f;
-                SequenceSD.dishDirty = (GameObject) Instantiate (Resources.dishDirty);
+                SequenceSD.dishDirty = Instantiate (Resources.dishDirty);
                 GameObject burguerMakerObj = GameObject.FindGameObjectWithTag ("BurguerMaker");
                 GameObject positionDishDirty = burguerMakerObj.transform
                     .GetChild (4).gameObject;
