@@ -138,16 +138,16 @@ namespace MyKitchen {
             Sprite spriteToGet = null;
             switch (type) {
                 case MealStatus.TypeMeal.BREAD_BURGUER_BURGUER_CHEESE:
-                    spriteToGet = crate4Onion[(int) GameController.difficulty];
+                    spriteToGet = crate4Onion[GameController.difficulty];
                     break;
                 case MealStatus.TypeMeal.BREAD_BURGUER_BURGUER_TOMATO:
-                    spriteToGet = crate4Letuce[(int) GameController.difficulty];
+                    spriteToGet = crate4Letuce[GameController.difficulty];
                     break;
                 case MealStatus.TypeMeal.BREAD_BURGUER_TOMATO_CHEESE:
-                    spriteToGet = crate4Cheese[(int) GameController.difficulty];
+                    spriteToGet = crate4Cheese[GameController.difficulty];
                     break;
                 case MealStatus.TypeMeal.BURGUER_SOSPECHOSA:
-                    spriteToGet = crate1Burguer[(int) GameController.difficulty];
+                    spriteToGet = crate1Burguer[GameController.difficulty];
                     break;
             }
             return spriteToGet;
