@@ -19,8 +19,7 @@ namespace MyKitchen {
         }
 
         public bool HaveDisherToClean () {
-            bool haveDishers = burguerMaker.dirtyDishes > 0;
-            return haveDishers;
+            return burguerMaker.dirtyDishes > 0;
         }
 
         public void CleanDirtyDish () {
