@@ -59,9 +59,9 @@ namespace MyKitchen
         {
             string _correctAnswer = "";
 
-            foreach (var step in _optionsBtns)
+            foreach (var btn in _optionsBtns)
             {
-                step.gameObject.SetActive(true);
+                btn.gameObject.SetActive(true);
             }
 
             _textPreguntaTMP.enabled = true;
