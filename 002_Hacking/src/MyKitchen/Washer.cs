@@ -19,8 +19,7 @@ namespace MyKitchen {
         }
 
         public bool HaveDisherToClean () {
-            bool haveDishers = burguerMaker.dirtyDishes > 0;
-            return haveDishers;
+            return burguerMaker.dirtyDishes > 0;
         }
 
         public void CleanDirtyDish () {
@@ -38,7 +37,7 @@ namespace MyKitchen {
         public void GetADishDirty () {
             if (HaveDisherToClean ()) {
                 float animationTime = 0.3f;
-                SequenceSD.dishDirty = (GameObject) Instantiate (Resources.dishDirty);
+                SequenceSD.dishDirty = Instantiate (Resources.dishDirty);
                 GameObject burguerMakerObj = GameObject.FindGameObjectWithTag ("BurguerMaker");
                 GameObject positionDishDirty = burguerMakerObj.transform
                     .GetChild (4).gameObject;
